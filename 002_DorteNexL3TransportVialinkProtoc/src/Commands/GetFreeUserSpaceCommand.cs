@@ -1,0 +1,13 @@
+namespace DorteNex.L3_Transport.VialinkProtocol.Commands
+{
+    /// <summary>
+    /// Free space as reported, held in 16 bits.
+    /// </summary>
+    public class GetFreeUserSpaceCommand : Command.AbstractCommand
+    {
+        public ushort FreeUserSpace { get; set; }
+        public GetFreeUserSpaceCommand() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace DorteNex.L3_Transport.VialinkProtocol.Commands
+{
+    /// <summary>
+    /// Direct duty values for the fan and the heater.
+    /// </summary>
+    public class SetThermalActuatorsCommand : Command.AbstractCommand
+    {
+        public ushort FanPWM
+        {
+            get; set;
+        }
+        public ushort HeaterPWM
+        {
+            get; set;
+        }
+
+
+        public override string ToString()
+        {
+            return $"{base.ToString()} -> " +
+            $"FanPWM: {FanPWM} " +
+            $"HeaterPWM: {HeaterPWM} ";
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace DorteNex.L3_Transport.VialinkProtocol.Commands
+{
+    public class SetTimeDateCommand : Command.AbstractCommand
+    {
+        /// <summary>
+        /// Single date and time value for the device.
+        /// </summary>
+        public DateTime TimDate { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using V16 = DorteNex.L3_Transport.VialinkProtocol.V16.Frames;
+using V17 = DorteNex.L3_Transport.VialinkProtocol.V17.Frames;
+
+namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
+/// <summary>
+/// Response with no payload, acknowledging an LED request.
+/// </summary>
+internal class SetLEDResponse : EmptyResponse
+{
+    public SetLEDResponse() : base()
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace ZalleRex.GUI.Helper.Enums
+{
+    /// <summary>
+    /// Members number from 0, so a default value reads as Inactive.
+    /// </summary>
+    public enum ConfigControlState
+    {
+        Inactive,
+        Active,
+        Error
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace ZalleRex.GUI.Helper.EventArgs
+{
+    /// <summary>
+    /// Carries whether a transfer of settings to the device succeeded.
+    /// </summary>
+    public class ModuleDataReceivedEventArgs : System.EventArgs
+    {
+        public ModuleDataReceivedEventArgs(bool isTransferSuccessfull)
+        {
+            IsTransferSuccessful = isTransferSuccessfull;
+        }
+
+        public bool IsTransferSuccessful { get; set; }
+    }
+}
