@@ -1,7 +1,5 @@
 namespace UTILS
 {
-    public delegate void CountdownTimerElapsedEventHandler(CountdownTimer source);
-    public delegate void CountdownTimerUpdateRemainingEventHandler(CountdownTimer source, TimeSpan remaining);
     /// <summary>
     /// Lowers Remaining by the update interval on each tick. Ticks and both events run on
     /// thread-pool threads.

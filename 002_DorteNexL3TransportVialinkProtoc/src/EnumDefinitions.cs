@@ -255,6 +255,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol {
     /// Pipette type definition.
     /// </summary>
     public enum PipetteType : byte {
+        GenericPipette = 0x00,
         SingleChannel = 0x01,
         MultiChannel = 0x02,
         Voyager = 0x03
@@ -707,6 +708,10 @@ namespace DorteNex.L3_Transport.VialinkProtocol {
     /// Motor state enum.
     /// </summary>
     public enum MotorState : int {
+        /// <summary>
+        /// No firmware state carries this value yet.
+        /// </summary>
+        Initializing = -1,
         NotInitialized = 0,
         Initialized = 1,
         Moving = 2,
@@ -714,19 +719,28 @@ namespace DorteNex.L3_Transport.VialinkProtocol {
         /// <summary>
         /// Error is 100, matching 0x64 in the V18 frames enum.
         /// </summary>
-        Error = 100
+        Error = 100,
+        /// <summary>
+        /// Not a state: stands for a stored state that names no member.
+        /// </summary>
+        NA = 0xFF
     }
 
     /// <summary>
     /// Heater state enum.
     /// </summary>
     public enum HeaterState : int {
+        /// <summary>
+        /// No firmware state carries this value yet.
+        /// </summary>
+        Initializing = -1,
         NotInitialized = 0,
         Initialized = 1,
         TargetTemperatureReached = 2,
         TargetTemperatureNotReachedHeatingOperation = 3,
         TargetTemperatureNotReachedCoolingOperation = 4,
-        Error = 100
+        Error = 100,
+        NA = 0xFF
     }
 
     /// <summary>

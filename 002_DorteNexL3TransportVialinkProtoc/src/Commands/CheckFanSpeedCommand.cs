@@ -4,7 +4,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// ExpectedFanSpeed is the value sent, and FanSpeed is the reported result. Only the result is
     /// logged.
     /// </summary>
-    public class CheckFanSpeedCommand : Command.AbstractCommand
+    public class CheckFanSpeedCommand : L3_Transport.Command.AbstractCommand
     {
         public ushort ExpectedFanSpeed
         {

@@ -13,7 +13,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
         /// <summary>
         /// The response's sequence number is taken over, and the frame is kept as RawCommand.
         /// </summary>
-        public static Command.AbstractCommand? CreateCommand(Command type, BaseResponse response)
+        public static L3_Transport.Command.AbstractCommand? CreateCommand(Command type, BaseResponse response)
         {
             var command = CreateCommand(type, (int)response.Header.SequenceNumber);
             if (command != null)
@@ -29,9 +29,9 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
         /// body of an unexpected class, or an unlisted action type, falls back to the generic
         /// command.
         /// </summary>
-        public static Command.AbstractCommand? CreateCommand(Command type, BaseRequest request)
+        public static L3_Transport.Command.AbstractCommand? CreateCommand(Command type, BaseRequest request)
         {
-            Command.AbstractCommand? command = null;
+            L3_Transport.Command.AbstractCommand? command = null;
 
             switch (type)
             {
@@ -131,7 +131,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
         /// a case here. Several kinds share one class: the five file access kinds, and ExitComMode
         /// with TerminateCommunication.
         /// </summary>
-        public static Command.AbstractCommand? CreateCommand(Command type)
+        public static L3_Transport.Command.AbstractCommand? CreateCommand(Command type)
         {
             return type switch
             {
@@ -192,7 +192,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
         /// The sequence number is stored as an int, even though frame headers hold it in their own
         /// type and the callers cast it.
         /// </summary>
-        public static Command.AbstractCommand? CreateCommand(Command type, int sequenceNr)
+        public static L3_Transport.Command.AbstractCommand? CreateCommand(Command type, int sequenceNr)
         {
             var command = CreateCommand(type);
             command.SequenceNumber = sequenceNr;

@@ -6,7 +6,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// Device information reply. Versions and strings start empty instead of null, so ToString and
     /// comparisons work before a response fills them.
     /// </summary>
-    public class GetInfoCommand : Command.AbstractCommand
+    public class GetInfoCommand : L3_Transport.Command.AbstractCommand
     {
         public string Owner { get; set; }
         public string Serial { get; set; }

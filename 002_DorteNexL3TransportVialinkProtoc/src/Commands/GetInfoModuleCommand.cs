@@ -5,7 +5,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// The serial and version start empty, so an unfilled reply is never null.
     /// </summary>
-    public class GetInfoModuleCommand : Command.AbstractCommand
+    public class GetInfoModuleCommand : L3_Transport.Command.AbstractCommand
     {
         public string SerialNumber { get; set; }
 

@@ -11,7 +11,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
         public int TotalNumber { get; set; }
     }
 
-    public class GetProgramInfoCommand : Command.AbstractCommand
+    public class GetProgramInfoCommand : L3_Transport.Command.AbstractCommand
     {
         public string ProgramName { get; set; }
         public ProgramType ProgramType { get; set; }

@@ -5,7 +5,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// Run status snapshot. Master and sub steps are numbered and typed separately.
     /// </summary>
-    public class GetStatusCommand : Command.AbstractCommand
+    public class GetStatusCommand : L3_Transport.Command.AbstractCommand
     {
         public PipetteStatus Status { get; set; }
         public ushort MasterStepNumber { get; set; }

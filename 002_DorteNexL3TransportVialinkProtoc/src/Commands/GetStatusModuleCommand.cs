@@ -6,7 +6,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// Lists are created empty so callers can add requested identifiers and read responses without
     /// null checks.
     /// </summary>
-    public class GetStatusModuleCommand : Command.AbstractCommand
+    public class GetStatusModuleCommand : L3_Transport.Command.AbstractCommand
     {
         public List<PropertyIdentifier> PropertiesRequested { get; set; }
 

@@ -4,7 +4,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// Status of the magnetic module. Temperatures and positions are raw unsigned device values. No
     /// scaling is applied here.
     /// </summary>
-    public class GetStatusZalleRexCommand : Command.AbstractCommand
+    public class GetStatusZalleRexCommand : L3_Transport.Command.AbstractCommand
     {
         public MotorState MotorState { get; set; }
         public HeaterState HeaterState { get; set; }

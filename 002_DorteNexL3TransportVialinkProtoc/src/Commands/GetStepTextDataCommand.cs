@@ -5,7 +5,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// Text lines start empty rather than null so they can be read without null checks.
     /// </summary>
-    public class GetStepTextDataCommand : Command.AbstractCommand
+    public class GetStepTextDataCommand : L3_Transport.Command.AbstractCommand
     {
         public string Line1 { get; set; }
 

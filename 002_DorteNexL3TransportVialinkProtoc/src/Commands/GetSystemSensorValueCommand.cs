@@ -4,7 +4,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// Raw ADC or monitor readings, passed through unconverted. Any unit conversion is the caller's
     /// job.
     /// </summary>
-    public class GetSystemSensorValueCommand : Command.AbstractCommand
+    public class GetSystemSensorValueCommand : L3_Transport.Command.AbstractCommand
     {
         public ushort VoltageMonitor3V { get; set; }
         public ushort VoltageMonitor5V { get; set; }

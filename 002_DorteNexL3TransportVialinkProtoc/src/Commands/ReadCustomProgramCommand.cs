@@ -4,7 +4,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// Reply for one custom program. When ProgramNotAvailable is true, the remaining fields are not
     /// meaningful.
     /// </summary>
-    public class ReadCustomProgramCommand : Command.AbstractCommand
+    public class ReadCustomProgramCommand : L3_Transport.Command.AbstractCommand
     {
         public bool ProgramNotAvailable { get; set; }
         public int ProgramNumber { get; set; }

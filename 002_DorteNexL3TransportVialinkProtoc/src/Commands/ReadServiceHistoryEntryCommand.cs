@@ -4,7 +4,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// One service history entry. EntryNotAvailable marks an index with no stored entry.
     /// </summary>
-    public class ReadServiceHistoryEntryCommand : Command.AbstractCommand
+    public class ReadServiceHistoryEntryCommand : L3_Transport.Command.AbstractCommand
     {
         public bool EntryNotAvailable { get; set; }
         public int EntryIndex { get; set; }

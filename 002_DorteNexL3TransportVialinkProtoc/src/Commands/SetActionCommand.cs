@@ -5,7 +5,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// Base for action commands. The factory narrows it to subclasses by ActionType.
     /// </summary>
-    public class SetActionCommand : Command.AbstractCommand
+    public class SetActionCommand : L3_Transport.Command.AbstractCommand
     {
         public ActionType ActionType
         {

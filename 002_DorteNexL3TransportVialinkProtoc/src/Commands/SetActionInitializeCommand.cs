@@ -4,7 +4,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// Either flag can be set alone, so magnets and temperature control can be initialized
     /// separately.
     /// </summary>
-    public class SetActionInitializeCommand : Command.AbstractCommand
+    public class SetActionInitializeCommand : L3_Transport.Command.AbstractCommand
     {
         public bool InitializeMagnets { get; set; }
         public bool InitializeTempControl { get; set; }

@@ -3,7 +3,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// Both values are raw device units, sent unchanged.
     /// </summary>
-    public class SetActionTemperatureCommand : Command.AbstractCommand
+    public class SetActionTemperatureCommand : L3_Transport.Command.AbstractCommand
     {
         public ushort TargetTemperature { get; set; }
         public ushort MaximalFanPower { get; set; }

@@ -3,7 +3,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// True switches the buzzer on. False switches it off.
     /// </summary>
-    public class SetBuzzerCommand : Command.AbstractCommand
+    public class SetBuzzerCommand : L3_Transport.Command.AbstractCommand
     {
         public bool IsBuzzerOn
         {

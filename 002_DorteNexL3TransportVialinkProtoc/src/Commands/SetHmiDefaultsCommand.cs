@@ -3,7 +3,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// Shared by the set and get commands. All values are raw ushort device units.
     /// </summary>
-    public class SetHmiDefaultsCommand : Command.AbstractCommand
+    public class SetHmiDefaultsCommand : L3_Transport.Command.AbstractCommand
     {
         public ushort LowMagneticPosition { get; set; }
         public ushort HighMagneticPosition { get; set; } 

@@ -3,7 +3,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// Direct duty values for the fan and the heater.
     /// </summary>
-    public class SetThermalActuatorsCommand : Command.AbstractCommand
+    public class SetThermalActuatorsCommand : L3_Transport.Command.AbstractCommand
     {
         public ushort FanPWM
         {

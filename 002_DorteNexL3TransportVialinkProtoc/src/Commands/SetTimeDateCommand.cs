@@ -2,7 +2,7 @@ using System;
 
 namespace DorteNex.L3_Transport.VialinkProtocol.Commands
 {
-    public class SetTimeDateCommand : Command.AbstractCommand
+    public class SetTimeDateCommand : L3_Transport.Command.AbstractCommand
     {
         /// <summary>
         /// Single date and time value for the device.

@@ -3,7 +3,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// <summary>
     /// Tip box load and tip position values, each one byte.
     /// </summary>
-    public class SetTipboxInfoCommand : Command.AbstractCommand
+    public class SetTipboxInfoCommand : L3_Transport.Command.AbstractCommand
     {
         public byte TiploadRow { get; set; }
 

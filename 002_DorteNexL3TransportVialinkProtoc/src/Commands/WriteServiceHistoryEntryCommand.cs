@@ -6,7 +6,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
     /// NumberOfEntries goes with EntryIndex so the receiver can tell how many entries a write
     /// sequence holds.
     /// </summary>
-    public class WriteServiceHistoryEntryCommand : Command.AbstractCommand
+    public class WriteServiceHistoryEntryCommand : L3_Transport.Command.AbstractCommand
     {
         public DateTime TimeStamp { get; set; }
         public int EntryIndex { get; set; }

@@ -22,13 +22,13 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16
                 // The first matching case wins, so a command type deriving from another listed
                 // here must come before its base.
                 case AbortCommand _:
-                    result = (ushort)Types.Abort;
+                    result = (ushort)MessageTypes.ProgramAbort;
                     break;
                 case ContinueCommand _:
-                    result = (ushort)Types.Continue;
+                    result = (ushort)MessageTypes.ProgramContinue;
                     break;
                 case TerminateCommunicationCommand _:
-                    result = (ushort)Types.TerminateCommunication;
+                    result = (ushort)MessageTypes.ExitComMode;
                     break;
                 // File system access maps to one of several message types by access mode rather
                 // than to one fixed type.
@@ -36,55 +36,55 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16
                     result = (ushort)HandleFileSystemAccessCommands(fsCommands);
                     break;
                 case GetFreeUserSpaceCommand _:
-                    result = (ushort)Types.GetFreeUserSpace;
+                    result = (ushort)MessageTypes.GetFreeUserSpace;
                     break;
                 case GetInfoCommand _:
-                    result = (ushort)Types.GetInfo;
+                    result = (ushort)MessageTypes.GetInfo;
                     break;
                 case GetInfoAssistCommand _:
-                    result = (ushort)Types.GetInfoAssist;
+                    result = (ushort)MessageTypes.GetInfoAssist;
                     break;
                 case GetInfoPipetteCommand _:
-                    result = (ushort)Types.GetInfoPipette;
+                    result = (ushort)MessageTypes.GetInfoPipette;
                     break;
                 case GetProgramInfoCommand _:
-                    result = (ushort)Types.GetProgramInfo;
+                    result = (ushort)MessageTypes.ProgramGetInfo;
                     break;
                 case GetStatusCommand _:
-                    result = (ushort)Types.GetStatus;
+                    result = (ushort)MessageTypes.GetStatus;
                     break;
                 case GetStepTextDataCommand _:
-                    result = (ushort)Types.GetStepTextData;
+                    result = (ushort)MessageTypes.GetStepTextData;
                     break;
                 case ListApplicationsCommand _:
-                    result = (ushort)Types.ListApplications;
+                    result = (ushort)MessageTypes.FileAccessListAssistPlusApplications;
                     break;
                 case PauseCommand _:
-                    result = (ushort)Types.Pause;
+                    result = (ushort)MessageTypes.ProgramPause;
                     break;
                 case ReadCustomProgramCommand _:
-                    result = (ushort)Types.ReadCustomProgram;
+                    result = (ushort)MessageTypes.ReadCustomProgram;
                     break;
                 case SetTimeDateCommand _:
-                    result = (ushort)Types.SetTimeDate;
+                    result = (ushort)MessageTypes.SetTimeDate;
                     break;
                 case SetTipboxInfoCommand _:
-                    result = (ushort)Types.SetTipboxInfo;
+                    result = (ushort)MessageTypes.SetTipboxInfo;
                     break;
                 case StartProgramCommand _:
-                    result = (ushort)Types.StartProgram;
+                    result = (ushort)MessageTypes.ProgramStart;
                     break;
                 case ReadServiceHistoryEntryCommand _:
-                    result = (ushort)Types.ReadServiceHistoryEntry;
+                    result = (ushort)MessageTypes.ReadServiceHistoryEntry;
                     break;
                 case WriteServiceHistoryEntryCommand _:
-                    result = (ushort)Types.WriteServiceHistoryEntry;
+                    result = (ushort)MessageTypes.WriteServiceHistoryEntry;
                     break;
                 case ErrorRecoveryCommand _:
-                    result = (ushort)Types.ErrorRecovery;
+                    result = (ushort)MessageTypes.ErrorRecovery;
                     break;
                 case SetActionCommand _:
-                    result = (ushort)Types.SetAction;
+                    result = (ushort)MessageTypes.SetAction;
                     break;
                 // Unmapped commands return 0, which callers must treat as having no message type.
                 default:

@@ -81,7 +81,7 @@ internal class VialinkProtocol : AbstractProtocol<byte[], AbstractCommand>
             }
             else
             {
-                base.NotifyLogInfo(this, Level.Warning, $"CRC invalid, expected {message[^1]} data: {String.Join(' ', data.Select(c => c.ToString("X2")))}");
+                base.NotifyLogInfo(this, Level.Debug, $"CRC invalid, expected {message[^1]} data: {String.Join(' ', data.Select(c => c.ToString("X2")))}");
             }
         }
 

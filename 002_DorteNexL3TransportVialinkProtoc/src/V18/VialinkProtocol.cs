@@ -1,4 +1,4 @@
-using DorteNex.L2_DataLink;
+using DorteNex.L2_Device;
 using DorteNex.L3_Transport.VialinkProtocol.V17;
 
 namespace DorteNex.L3_Transport.VialinkProtocol.V18

@@ -18,13 +18,13 @@ namespace ZalleRex.L2_Device
 		public ConnectableModule(string portName)
 		{
 			PortName = portName;
-			ComDevice = new MasterDevice(portName, Protocols.VialinkProtocol);
+			ComDevice = new MasterDevice(portName, Protocols.Vialink_V18);
 		}
 
 		public void OpenConnection()
 		{
 			((VialinkDeviceBase)ComDevice)?.Open();
-			ComDevice?.Send(CommandFactory.CreateCommand(Command.GetDeviceInfo));
+			ComDevice?.Send(CommandFactory.CreateCommand(Command.GetInfo));
 		}
 
 		/// <summary>
@@ -35,9 +35,9 @@ namespace ZalleRex.L2_Device
 		{
 			switch (moduleType)
 			{
-				case ModuleType.Mag:
+				case ModuleType.ZALLEREX_MAG:
 					return new Mag(module);
-				case ModuleType.HeatMag:
+				case ModuleType.ZALLEREX_HEATMAG:
 					return new HeatMag(module);
 				default:
 					return new NullMag();

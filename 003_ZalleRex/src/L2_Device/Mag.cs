@@ -124,7 +124,7 @@ public class Mag : AbstractMag
     {
         // This constructor creates its own master device on the given port using the Vialink
         // protocol.
-        ComDevice = new MasterDevice(portName, Protocols.Vialink);
+        ComDevice = new MasterDevice(portName, Protocols.Vialink_V18);
         Initialize();
     }
 
@@ -181,7 +181,7 @@ public class Mag : AbstractMag
         // failed commands are ignored, so the properties keep their last received values.
         switch (command.State)
         {
-            case AbstractCommand.CommandState.Response:
+            case AbstractCommand.CommandState.Responsed:
                 // Responses of command types not listed below fall through without touching any
                 // property.
                 switch (command)
@@ -231,7 +231,7 @@ public class Mag : AbstractMag
                         break;
                     case GetSensorStateCommand getSensorStateCommand:
                         ButtonState = getSensorStateCommand.ButtonState;
-                        IsHomeSensorStateActive = getSensorStateCommand.HomeSensorState == ActivationState.Activated;
+                        IsHomeSensorStateActive = getSensorStateCommand.HomeSensorState == ActivationState.Active;
                         break;
                     case CheckFanSpeedCommand checkFanSpeedCommand:
                         FanSpeed = checkFanSpeedCommand.FanSpeed;
@@ -320,7 +320,7 @@ public class Mag : AbstractMag
     {
         // Only sends the request; the status properties change later, when the response event is
         // handled.
-        ComDevice?.Send(CommandFactory.CreateCommand(Command.GerStatusZalleRex));
+        ComDevice?.Send(CommandFactory.CreateCommand(Command.GetStatusZalleRex));
     }
 
     /// <summary>
@@ -348,7 +348,7 @@ public class Mag : AbstractMag
     /// <param name="persistentCategory">Category to be saved</param>
     public override void SaveParameterPersistently(PersistentCategory persistentCategory)
     {
-        var abstractCommand = CommandFactory.CreateCommand(Command.SaveParameterPersistetly);
+        var abstractCommand = CommandFactory.CreateCommand(Command.SaveParameterPersistently);
         var command = abstractCommand as SaveParameterPersistentlyCommand;
         if (command != null)
         {
@@ -433,7 +433,7 @@ public class Mag : AbstractMag
     {
         // Sends the communication reset command, which is the request used to restart the module
         // into its bootloader.
-        ComDevice?.Send(CommandFactory.CreateCommand(Command.CommunicationReset));
+        ComDevice?.Send(CommandFactory.CreateCommand(Command.ResetIntoBootloader));
     }
 
     /// <summary>
@@ -555,7 +555,7 @@ public class Mag : AbstractMag
     /// </summary>
     public override void ResetError()
     {
-        ComDevice?.Send(CommandFactory.CreateCommand(Command.ResetError));
+        ComDevice?.Send(CommandFactory.CreateCommand(Command.ErrorRecovery));
     }
     /// <summary>
     /// Sets necessary factory settings

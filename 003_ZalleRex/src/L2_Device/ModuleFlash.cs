@@ -66,7 +66,7 @@ namespace ZalleRex.L2_Device
             Model = "0";
             Type = VIALINK.PipetteType.GenericPipette;
             Channels = 0;
-            FirmwareType = VIALINK.FirmwareType.Xmag;
+            FirmwareType = VIALINK.FirmwareType.Zallerex;
             BluetoothName = "SimBluetoothName";
             LowMagneticPosition = 1;
             HighMagneticPosition = 2;
@@ -79,9 +79,9 @@ namespace ZalleRex.L2_Device
             IsHmiLocked = false;
             TargetTemperature = 15;
             SampleTemperature = 30;
-            LogicalPositionForLed = VIALINK.LogicalPositionForLed.Medium;
-            MotorState = VIALINK.MotorState.Idle;
-            HeaterState = VIALINK.HeaterState.Idle;
+            LogicalPositionForLed = VIALINK.LogicalPositionForLed.Low;
+            MotorState = VIALINK.MotorState.Initialized;
+            HeaterState = VIALINK.HeaterState.Initialized;
             SystemErrorCode = 0;
             FilteredSampleTemperature = 20;
             CounterHeatingActivation = 12;

@@ -94,7 +94,7 @@ namespace ZalleRex.L2_Device
             this.Heater = new ZallerexSimulationLogic.Heater();
             this.Heater.PropertyChanged += this.Heater_PropertyChanged;
 
-            this.SlaveVialinkDevice = new SlaveDevice(portName, Protocols.Vialink);
+            this.SlaveVialinkDevice = new SlaveDevice(portName, Protocols.Vialink_V18);
 
             // In GUI simulation, master and slave are joined through an in-memory crossover cable
             // and no real port is opened. Otherwise the slave opens portName itself.
@@ -115,7 +115,7 @@ namespace ZalleRex.L2_Device
             this.SlaveVialinkDevice.CommandReceivedEvent += this.SlaveVialinkDevice_CommandReceivedEvent;
 
             // Get Data from persistent datatable!
-            this.DataContext = new ModuleFlash(DorteNex.L3_Transport.VialinkProtocol.ModuleType.Zallerex);
+            this.DataContext = new ModuleFlash(DorteNex.L3_Transport.VialinkProtocol.ModuleType.ZALLEREX_HEATMAG);
             // MotorState and HeaterState are held as strings and parsed back into enums when a
             // status is sent. They must therefore stay valid enum names, or the reply falls back
             // to NA.
@@ -129,7 +129,7 @@ namespace ZalleRex.L2_Device
         /// </summary>
         private void SlaveVialinkDevice_CommandReceivedEvent(object sender, AbstractCommand command)
         {
-            command.State = AbstractCommand.CommandState.Ok;
+            command.State = AbstractCommand.CommandState.Responsed;
 
             switch (command)
             {
@@ -233,8 +233,8 @@ namespace ZalleRex.L2_Device
                     break;
                 // Fixed answers: the sensors are not modelled.
                 case GetSensorStateCommand getSensorStateCommand:
-                    getSensorStateCommand.ButtonState = Buttons.Switch;
-                    getSensorStateCommand.HomeSensorState = ActivationState.Triggered;
+                    getSensorStateCommand.ButtonState = Buttons.OnOff;
+                    getSensorStateCommand.HomeSensorState = ActivationState.Active;
                     break;
                 case SetServiceModeCommand setServiceModeCommand:
                     this.ServiceModeActive = setServiceModeCommand.Activate;
@@ -252,7 +252,7 @@ namespace ZalleRex.L2_Device
                     this.HeaterPWM = setThermalActuatorsCommand.HeaterPWM;
                     break;
                 case CheckFanSpeedCommand checkFanSpeedCommand:
-                    checkFanSpeedCommand.FanSpeed = FanSpeed.Base;
+                    checkFanSpeedCommand.FanSpeed = FanSpeed.Fan1SameOrHigherThanExpected;
                     break;
                 case GetCycleCounterValueCommand getCycleCounterValueCommand:
                     getCycleCounterValueCommand.CounterHeatingActivation = this.DataContext.CounterHeatingActivation;
@@ -275,7 +275,7 @@ namespace ZalleRex.L2_Device
                     this.CalibrationParameterMagneticPosition =
                         setCalibrationParameterCommand.CalibrationParameterMagneticPosition;
                     break;
-                default: command.State = AbstractCommand.CommandState.Nack; break;
+                default: command.State = AbstractCommand.CommandState.Errored; break;
             }
         }
 
@@ -287,11 +287,11 @@ namespace ZalleRex.L2_Device
         {
             if (this.Magnet.CurrentPosition != this.Magnet.TargetPosition)
             {
-                this.MotorState = $"{DorteNex.L3_Transport.VialinkProtocol.MotorState.Positioning.ToString()}";
+                this.MotorState = $"{DorteNex.L3_Transport.VialinkProtocol.MotorState.Moving.ToString()}";
             }
             else
             {
-                this.MotorState = $"{DorteNex.L3_Transport.VialinkProtocol.MotorState.StandBy.ToString()}";
+                this.MotorState = $"{DorteNex.L3_Transport.VialinkProtocol.MotorState.TargetPosition.ToString()}";
             }
         }
 
@@ -301,15 +301,15 @@ namespace ZalleRex.L2_Device
             // counts as Ready. The heating and cooling branches compare the unrounded value.
             if (this.Heater.TemperatureSetpoint == Math.Round(this.Heater.CurrentTemperature))
             {
-                this.HeaterState = $"{DorteNex.L3_Transport.VialinkProtocol.HeaterState.Ready.ToString()}";
+                this.HeaterState = $"{DorteNex.L3_Transport.VialinkProtocol.HeaterState.TargetTemperatureReached.ToString()}";
             }
             else if (this.Heater.TemperatureSetpoint > this.Heater.CurrentTemperature)
             {
-                this.HeaterState = $"{DorteNex.L3_Transport.VialinkProtocol.HeaterState.Heating.ToString()}";
+                this.HeaterState = $"{DorteNex.L3_Transport.VialinkProtocol.HeaterState.TargetTemperatureNotReachedHeatingOperation.ToString()}";
             }
             else
             {
-                this.HeaterState = $"{DorteNex.L3_Transport.VialinkProtocol.HeaterState.Cooling.ToString()}";
+                this.HeaterState = $"{DorteNex.L3_Transport.VialinkProtocol.HeaterState.TargetTemperatureNotReachedCoolingOperation.ToString()}";
             }
         }
 

@@ -52,7 +52,7 @@ namespace ZalleRex.L2_Device
             this.Magnet = new Magnet();
             this.Magnet.PropertyChanged += this.Magnet_PropertyChanged;
 
-            this.SlaveVialinkDevice = new SlaveDevice(portName, Protocols.RS232);
+            this.SlaveVialinkDevice = new SlaveDevice(portName, Protocols.Vialink_V18);
 
             // In GUI simulation both ends are joined by an in-memory crossover cable, so the
             // master driver talks straight to this slave and no serial port is opened.
@@ -73,7 +73,7 @@ namespace ZalleRex.L2_Device
             // and the opened-port setup.
             this.SlaveVialinkDevice.CommandReceivedEvent += this.SlaveVialinkDevice_CommandReceivedEvent;
 
-            this.DataContext = new ModuleFlash(ModuleType.ZalleRex);
+            this.DataContext = new ModuleFlash(DorteNex.L3_Transport.VialinkProtocol.ModuleType.ZALLEREX_MAG);
             // The initial motor state comes from the stored module data until the first magnet
             // change overwrites it.
             this.MotorState = this.DataContext.MotorState.ToString();
@@ -88,7 +88,7 @@ namespace ZalleRex.L2_Device
         {
             // Every command starts as Executed; only the final else downgrades it to Unknown, so
             // each handled branch needs no state assignment of its own.
-            command.State = AbstractCommand.CommandState.Executed;
+            command.State = AbstractCommand.CommandState.Responsed;
 
             // System commands
             if (command is GetInfoCommand getInfoCommand)
@@ -116,7 +116,7 @@ namespace ZalleRex.L2_Device
                 getStatusZalleRexCommand.LogicalPositionForLed = this.DataContext.LogicalPositionForLed;
                 // MotorState is held as a string, so it is parsed back here; a value that is not a
                 // MotorState name reports Unknown instead of throwing.
-                getStatusZalleRexCommand.MotorState = Enum.TryParse(this.MotorState, out MotorState motorState) ? motorState : MotorState.Unknown;
+                getStatusZalleRexCommand.MotorState = Enum.TryParse(this.MotorState, out MotorState motorState) ? motorState : DorteNex.L3_Transport.VialinkProtocol.MotorState.NA;
                 getStatusZalleRexCommand.HeaterState = this.DataContext.HeaterState;
                 getStatusZalleRexCommand.SystemErrorCode = this.DataContext.SystemErrorCode;
             }
@@ -195,7 +195,7 @@ namespace ZalleRex.L2_Device
             {
                 // Just return that the button is pressed and the home sensor is active
                 // so that we can test the behavior
-                getSensorStateCommand.ButtonState = Buttons.IsPressed;
+                getSensorStateCommand.ButtonState = Buttons.OnOff;
                 getSensorStateCommand.HomeSensorState = ActivationState.Active;
             }
             else if (command is SetServiceModeCommand setServiceModeCommand)
@@ -219,7 +219,7 @@ namespace ZalleRex.L2_Device
             }
             else
             {
-                command.State = AbstractCommand.CommandState.Unknown;
+                command.State = AbstractCommand.CommandState.Errored;
             }
         }
 
@@ -231,11 +231,11 @@ namespace ZalleRex.L2_Device
         {
             if (this.Magnet.CurrentPosition != this.Magnet.TargetPosition)
             {
-                this.MotorState = MotorState.Moving.ToString();
+                this.MotorState = DorteNex.L3_Transport.VialinkProtocol.MotorState.Moving.ToString();
             }
             else
             {
-                this.MotorState = MotorState.OnTarget.ToString();
+                this.MotorState = DorteNex.L3_Transport.VialinkProtocol.MotorState.TargetPosition.ToString();
             }
         }
 

@@ -298,11 +298,11 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands.ExtentionMethods
                 // Module types are compared by range. Types below DECK_ZALLEREX_STD_TIP leave
                 // Firmware unchanged; types from DECK_ZALLEREX_STD_TIP up to
                 // GENERIC_MODULE_ZALLEREX get Zallerex.
-                if (uniqueType < ModuleType.DECK_ZALLEREX) { }
+                if (uniqueType < ModuleType.ZALLEREX_MAG) { }
                 else
-                if (uniqueType < ModuleType.DECK_ZALLEREX_STD_TIP) { }
+                if (uniqueType < ModuleType.ZALLEREX_MAG) { }
                 else
-                if (uniqueType < ModuleType.GENERIC_MODULE_ZALLEREX)
+                if (uniqueType < ModuleType.LAST)
                 {
                     source.Firmware = FirmwareType.Zallerex;
                 }

@@ -53,6 +53,12 @@ namespace DorteNex.L3_Transport {
     }
 
     /// <summary>
+    /// A protocol without its data and command types; it carries the protocol's log events.
+    /// </summary>
+    public interface IProtocol : ILoggable {
+    }
+
+    /// <summary>
     /// Selects the protocol implementation created by ProtocolFactory.
     /// </summary>
     public enum Protocols {

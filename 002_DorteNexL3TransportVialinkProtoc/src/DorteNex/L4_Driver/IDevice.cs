@@ -19,4 +19,10 @@ namespace DorteNex.L4_Driver {
         bool Close();
         bool IsOpen { get; }
     }
+
+    /// <summary>
+    /// A device without its data type.
+    /// </summary>
+    public interface IDevice {
+    }
 }

@@ -13,6 +13,10 @@ namespace DorteNex.L4_Driver
             }
         }
 
+        public bool Open() => IsOpen;
+
+        public bool Close() => true;
+
         public event RS232.DataReceivedEvent<byte[]>? DataReceivedEvent;
         public event RS232.DataReceivedEvent<byte[]>? DataWriteEvent;
 

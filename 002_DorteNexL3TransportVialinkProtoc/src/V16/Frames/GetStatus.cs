@@ -95,8 +95,8 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16.Frames
                 body!.TiploadRow = getStatus.TiploadRow;
                 // The flag travels as 1 or 0.
                 body!.TiploadColumnFull = (byte)(getStatus.TiploadColumnFull ? 1 : 0);
-                body!.MainTiptypeLoadPositionY = getStatus.MainTiptypeLoadPositionX;
-                body!.MainTiptypeLoadPositionX = getStatus.MainTiptypeLoadPositionY;
+                body!.MainTiptypeLoadPositionX = getStatus.MainTiptypeLoadPositionX;
+                body!.MainTiptypeLoadPositionY = getStatus.MainTiptypeLoadPositionY;
                 body!.SubTiptypeLoadPositionX = getStatus.SubTiptypeLoadPositionX;
                 body!.SubTiptypeLoadPositionY = getStatus.SubTiptypeLoadPositionY;
                 body!.TipType = (byte)getStatus.TipType;

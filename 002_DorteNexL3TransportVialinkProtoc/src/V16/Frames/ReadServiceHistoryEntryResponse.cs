@@ -14,7 +14,7 @@ internal class ReadServiceHistoryEntryResponse : BaseResponse
             {
                 // A missing entry is reported only through the error code; with the body cleared,
                 // only the header is sent.
-                Header.ErrorCode = (ushort)ServiceHistory.EntryDoesNotExist;
+                Header.ErrorCode = (ushort)ErrorCodes.ValueOutsideRange;
                 Body = null;
             }
             else

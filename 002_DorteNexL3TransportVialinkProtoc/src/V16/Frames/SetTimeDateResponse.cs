@@ -8,7 +8,7 @@ internal class SetTimeDateResponse : BaseResponse
     {
         Header = new ResponseHeader();
         // The message type is fixed here rather than copied from the request.
-        Header.MsgType = (ushort)MessageTypes.SetTimeDateRespond;
+        Header.MsgType = (ushort)MessageTypes.SetTimeDate;
     }
 
     public override bool FromCommand(AbstractCommand command)

@@ -8,7 +8,7 @@ internal class SetTipboxInfoResponse : BaseResponse
     {
         Header = new ResponseHeader();
         // The message type is fixed here rather than copied from the request.
-        Header.MsgType = (ushort)MessageTypes.SetTipboxInfoRespond;
+        Header.MsgType = (ushort)MessageTypes.SetTipboxInfo;
     }
 
     public override bool FromCommand(AbstractCommand command)

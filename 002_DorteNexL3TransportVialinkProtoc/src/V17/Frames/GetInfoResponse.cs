@@ -1,6 +1,6 @@
 using System;
 using DorteNex.L3_Transport.Command;
-using DorteNex.L3_Transport.Command.Definitions;
+using DorteNex.L3_Transport.VialinkProtocol;
 using DorteNex.L3_Transport.VialinkProtocol.Commands;
 using DorteNex.L3_Transport.VialinkProtocol.V16.Frames;
 
@@ -17,7 +17,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V17.Frames
             Body = new GetInfoResponseBody();
             // The header type is set up front so a response built without a request header still
             // names Get Info.
-            Header.MsgType = (ushort)Types.GetInfo;
+            Header.MsgType = (ushort)V16.MessageTypes.GetInfo;
         }
         #endregion
 
@@ -78,7 +78,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V17.Frames
         /// </summary>
         public override bool ToCommand(out AbstractCommand command)
         {
-            command = CommandFactory.CreateCommand(Types.GetInfo, this);
+            command = CommandFactory.CreateCommand(Command.GetInfo, this);
 
             if(command is GetInfoCommand castedCommand)
             {

@@ -84,6 +84,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames {
     /// </summary>
     [Flags]
     internal enum InitializationType : byte {
+        None = 0x00,
         InitializeMangets = 0x01,
         InitializeTempControl = 0x02
     }

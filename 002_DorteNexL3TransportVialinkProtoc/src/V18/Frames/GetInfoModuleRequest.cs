@@ -24,7 +24,7 @@ internal class GetInfoModuleRequest: BaseRequest
     /// </summary>
     public override bool ToCommand(out AbstractCommand command)
     {
-        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Commands.Command.GetInfoModule);
+        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Command.GetInfoModule);
         return true;
     }
 }

@@ -56,7 +56,7 @@ internal class GetInfoModuleResponse: BaseResponse
     public override bool ToCommand(out AbstractCommand command)
     {
         command = null;
-        var commandToTransform = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Commands.Command.GetInfoModule) as GetInfoModuleCommand;
+        var commandToTransform = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Command.GetInfoModule) as GetInfoModuleCommand;
 
         if (commandToTransform != null)
         {

@@ -17,7 +17,7 @@ internal class GetInfoResponse: BaseResponse
         Body = new GetInfoResponseBody();
         // The message type is fixed here, so every instance is tagged as a GetInfo reply before
         // any body field is set.
-        Header.MsgType = (byte) ResponseType.GetInfo;
+        Header.MsgType = (byte) MessageTypes.GetInfo;
     }
     public override bool FromCommand(AbstractCommand command)
     {
@@ -50,7 +50,7 @@ internal class GetInfoResponse: BaseResponse
         body.WriteProtect = (byte) commandSpecific.Protection;
         body.BaseunitFirmwareMajor = (byte) commandSpecific.BaseunitFirmwareVersion.Major;
         body.BaseunitFirmwareMinor = (byte) commandSpecific.BaseunitFirmwareVersion.Minor;
-        body.AssistVersionOverPipette = (byte) (commandSpecific.ConnectedOverAssist ? 1 : 0);
+        body.ConnectedWithAssist = (byte) (commandSpecific.ConnectedOverAssist ? 1 : 0);
         body.TipType = (byte) commandSpecific.Tip;
         body.AssistVersionOverPipette = commandSpecific.AssistVersionOverPipette;
         body.ModelNumber = (byte) commandSpecific.PipetteModel;
@@ -68,7 +68,7 @@ internal class GetInfoResponse: BaseResponse
     /// </summary>
     public override bool ToCommand(out AbstractCommand command)
     {
-        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Commands.Command.GetInfo, this);
+        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Command.GetInfo, this);
 
         if (command is GetInfoCommand commandSpecific)
         {
@@ -92,7 +92,7 @@ internal class GetInfoResponse: BaseResponse
             commandSpecific.BaseunitFirmwareVersion = new Version(body.BaseunitFirmwareMajor, body.BaseunitFirmwareMinor);
             // Only the exact value 1 counts as connected over Assist; 0 and every other byte read
             // as false.
-            commandSpecific.ConnectedOverAssist = body.AssistVersionOverPipette == 1 ;
+            commandSpecific.ConnectedOverAssist = body.ConnectedWithAssist == 1 ;
             commandSpecific.Tip = (TipType) body.TipType;
             commandSpecific.AssistVersionOverPipette = body.AssistVersionOverPipette;
             commandSpecific.PipetteModel = (PipetteModelNumber) body.ModelNumber;

@@ -52,7 +52,7 @@ internal class GetSensorStateResponse: BaseResponse
     /// </summary>
     public override bool ToCommand(out AbstractCommand command)
     {
-        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Commands.Command.GetSensorState);
+        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Command.GetSensorState);
         var body = Body as GetSensorStateResponseBody;
         if (body != null)
         {

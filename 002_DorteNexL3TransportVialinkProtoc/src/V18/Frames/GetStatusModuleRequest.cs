@@ -29,7 +29,7 @@ internal class GetStatusModuleRequest: BaseRequest
     /// </summary>
     public override bool ToCommand(out AbstractCommand command)
     {
-        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Commands.Command.GetStatusModule);
+        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Command.GetStatusModule);
         var body = Body as GetStatusModuleRequestBody;
         if (body != null)
         {
@@ -42,6 +42,11 @@ internal class GetStatusModuleRequest: BaseRequest
         }
 
         return false;    }
+    public override bool FromCommand(AbstractCommand command)
+        {
+            throw new NotImplementedException();
+        }
+
 
     public GetStatusModuleRequest()
     {

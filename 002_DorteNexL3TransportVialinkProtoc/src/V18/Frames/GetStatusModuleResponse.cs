@@ -69,6 +69,11 @@ internal class GetStatusModuleResponse: BaseResponse
     {
         Body = new GetStatusModuleResponseBody();
     }
+
+    public override bool ToCommand(out AbstractCommand command)
+    {
+        throw new NotImplementedException();
+    }
     public override bool FromCommand(AbstractCommand command)
     {
         var body = Body as GetStatusModuleResponseBody;
@@ -82,7 +87,7 @@ internal class GetStatusModuleResponse: BaseResponse
                     GetStatusModulePropertyFrame frame;
                     // For an unknown property, only the state is set. Property, DataType and
                     // Length stay 0, and Data stays null.
-                    if (p.Identifier == PropertyIdentifier.UnknownProperty)
+                    if (p.Identifier == PropertyIdentifier.Unknown)
                     {
                         frame = new GetStatusModulePropertyFrame()
                         {

@@ -75,7 +75,7 @@ internal class GetStatusZalleRexResponse: BaseResponse
     /// </summary>
     public override bool ToCommand(out AbstractCommand command)
     {
-        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Commands.Command.GetStatusZalleRex);
+        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Command.GetStatusZalleRex);
         var body = Body as GetStatusZalleRexResponseBody;
         if (body != null)
         {

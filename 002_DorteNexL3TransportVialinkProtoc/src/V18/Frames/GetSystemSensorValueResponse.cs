@@ -62,7 +62,7 @@ internal class GetSystemSensorValueResponse: BaseResponse
     /// </summary>
     public override bool ToCommand(out AbstractCommand command)
     {
-        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Commands.Command.GetSystemSensorValue);
+        command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Command.GetSystemSensorValue);
         var body = Body as GetSystemSensorValueResponseBody;
         if (body != null)
         {

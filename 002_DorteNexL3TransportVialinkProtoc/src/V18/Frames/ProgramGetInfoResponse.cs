@@ -54,4 +54,9 @@ internal class ProgramGetInfoResponse: BaseResponse
             return true;
         }
         return false;    }
+    public override bool ToCommand(out AbstractCommand command)
+        {
+            throw new NotImplementedException();
+        }
+
 }

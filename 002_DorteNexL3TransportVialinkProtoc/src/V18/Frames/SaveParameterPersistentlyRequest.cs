@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the persistent-save frame and its command.
 /// </summary>
-internal class SaveParameterPersistentlyRequest : V16.BaseRequest
+internal class SaveParameterPersistentlyRequest : V16.Frames.BaseRequest
 {
     public SaveParameterPersistentlyRequest()
     {
@@ -40,7 +40,7 @@ internal class SaveParameterPersistentlyRequest : V16.BaseRequest
         {
             // The value is cast back by its number; a value the command enum does not define is
             // passed through unchanged.
-            saveParameterPersistentlyCommand.SaveCategory = (VialinkProtocol.PersistentCategory)body.PersistentCategory;
+            saveParameterPersistentlyCommand.SaveCategory = (L3_Transport.VialinkProtocol.PersistentCategory)body.PersistentCategory;
             return true;
         }
 

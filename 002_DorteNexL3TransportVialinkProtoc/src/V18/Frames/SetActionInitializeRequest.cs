@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the initialize frame and its command by packing two booleans into flags.
 /// </summary>
-internal class SetActionInitializeRequest : V16.BaseRequest
+internal class SetActionInitializeRequest : V16.Frames.BaseRequest
 {
     public SetActionInitializeRequest()
     {

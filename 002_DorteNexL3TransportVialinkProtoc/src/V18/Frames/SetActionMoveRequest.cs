@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the move frame and its command, copying the position unchanged.
 /// </summary>
-internal class SetActionMoveRequest : V16.BaseRequest
+internal class SetActionMoveRequest : V16.Frames.BaseRequest
 {
     public SetActionMoveRequest()
     {

@@ -10,7 +10,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// Request frame for the remote set-action command; the body's action type decides which concrete
 /// command is produced.
 /// </summary>
-internal class SetActionRequest : V16.BaseRequest
+internal class SetActionRequest : V16.Frames.BaseRequest
 {
     public SetActionRequest()
     {

@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the temperature frame and its command.
 /// </summary>
-internal class SetActionTemperatureRequest : V16.BaseRequest
+internal class SetActionTemperatureRequest : V16.Frames.BaseRequest
 {
     public SetActionTemperatureRequest()
     {

@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the Bluetooth-name frame and its command through the fixed-text value.
 /// </summary>
-internal class SetBluetoothNameRequest : V16.BaseRequest
+internal class SetBluetoothNameRequest : V16.Frames.BaseRequest
 {
     public SetBluetoothNameRequest()
     {

@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the buzzer frame and its on/off command.
 /// </summary>
-internal class SetBuzzerRequest : V16.BaseRequest
+internal class SetBuzzerRequest : V16.Frames.BaseRequest
 {
     public SetBuzzerRequest()
     {

@@ -8,7 +8,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the calibration frame and its command, copying the position unchanged.
 /// </summary>
-internal class SetCalibrationParameterRequest : V16.BaseRequest
+internal class SetCalibrationParameterRequest : V16.Frames.BaseRequest
 {
     public SetCalibrationParameterRequest()
     {

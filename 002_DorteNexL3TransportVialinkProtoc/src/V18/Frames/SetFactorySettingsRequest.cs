@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the factory-settings frame and its command.
 /// </summary>
-internal class SetFactorySettingsRequest : V16.BaseRequest
+internal class SetFactorySettingsRequest : V16.Frames.BaseRequest
 {
     public SetFactorySettingsRequest()
     {
@@ -21,7 +21,7 @@ internal class SetFactorySettingsRequest : V16.BaseRequest
             body.SerialNumber.Value = setFactorySettingsCommand.Serial;
             // The module type is cast by numeric value between two enums, so their numbers must
             // stay aligned.
-            body.ModuleType = (V17.ModuleType)setFactorySettingsCommand.ModuleType;
+            body.ModuleType = (V17.Frames.ModuleType)setFactorySettingsCommand.ModuleType;
             return true;
         }
 

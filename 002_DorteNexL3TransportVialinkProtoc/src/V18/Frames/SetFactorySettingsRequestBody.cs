@@ -9,7 +9,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 internal class SetFactorySettingsRequestBody : BinarySerializable
 {
     public FixedText SerialNumber { get; set; }
-    public V17.ModuleType ModuleType { get; set; }
+    public V17.Frames.ModuleType ModuleType { get; set; }
 
     public SetFactorySettingsRequestBody() : base()
     {

@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the display-defaults frame and its command, field by field.
 /// </summary>
-internal class SetHmiDefaultsRequest : V16.BaseRequest
+internal class SetHmiDefaultsRequest : V16.Frames.BaseRequest
 {
     public SetHmiDefaultsRequest()
     {

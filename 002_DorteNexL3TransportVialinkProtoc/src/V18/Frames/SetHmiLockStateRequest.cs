@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the lock frame and its boolean command.
 /// </summary>
-internal class SetHmiLockStateRequest : V16.BaseRequest
+internal class SetHmiLockStateRequest : V16.Frames.BaseRequest
 {
     public SetHmiLockStateRequest()
     {

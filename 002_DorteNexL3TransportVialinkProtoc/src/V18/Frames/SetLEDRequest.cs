@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the LED frame and its command by numeric enum casts.
 /// </summary>
-internal class SetLEDRequest : V16.BaseRequest
+internal class SetLEDRequest : V16.Frames.BaseRequest
 {
     public override bool FromCommand(AbstractCommand command)
     {

@@ -7,7 +7,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames;
 /// <summary>
 /// Converts between the thermal-actuator frame and its command.
 /// </summary>
-internal class SetThermalActuatorsRequest : V16.BaseRequest
+internal class SetThermalActuatorsRequest : V16.Frames.BaseRequest
 {
     public override bool FromCommand(AbstractCommand command)
     {

@@ -76,12 +76,12 @@ namespace DorteNex.L2_Device.Communication
                 CancellationToken = new CancellationTokenSource();
                 Task.Factory.StartNew(SupperviseTimeoutMethod, command, CancellationToken.Token);
                 Driver.Write(serializedMessage);
-                NotifyLogInfo(this, ILoggable.Level.debug, $"Send command {command.GetType().Name}");
+                NotifyLogInfo(this, ILoggable.Level.Debug, $"Send command {command.GetType().Name}");
                 return true;
             }
             else
             {
-                NotifyLogWarning(this, ILoggable.Level.debug, $"Could not assemble request for command {command.GetType().Name}");
+                NotifyLogWarning(this, ILoggable.Level.Debug, $"Could not assemble request for command {command.GetType().Name}");
                 return false;
             }
         }
@@ -97,12 +97,13 @@ namespace DorteNex.L2_Device.Communication
                 // order.
                 foreach (var command in commands)
                 {
+                    command.State = AbstractCommand.CommandState.Responsed;
                     NotifyCommandReceivedEvent(this, command);
                 }
             }
             else
             {
-                NotifyLogWarning(this, ILoggable.Level.debug, $"Could not parse response");
+                NotifyLogWarning(this, ILoggable.Level.Debug, $"Could not parse response");
             }
         }
     }

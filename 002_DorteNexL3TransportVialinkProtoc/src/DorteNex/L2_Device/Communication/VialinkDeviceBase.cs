@@ -103,7 +103,7 @@ namespace DorteNex.L2_Device.Communication {
         public bool Close() {
             // This is logged before the close is attempted, so it appears even when the close
             // fails.
-            NotifyLogInfo(this, ILoggable.Level.Information, "Close serial port.");
+            NotifyLogInfo(this, ILoggable.Level.Info, "Close serial port.");
             // Returns the driver's result unchanged, and Open does the same.
             return Driver.Close();
         }

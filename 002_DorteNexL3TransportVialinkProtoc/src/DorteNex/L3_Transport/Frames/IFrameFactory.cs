@@ -17,4 +17,10 @@ namespace DorteNex.L3_Transport.Frames {
         /// </summary>
         FrameBase CreateResponse(AbstractCommand command, TRequestHeader request);
     }
+
+    /// <summary>
+    /// A frame factory without its header types.
+    /// </summary>
+    public interface IFrameFactory {
+    }
 }

@@ -30,7 +30,7 @@ namespace DorteNex.L4_Driver.RS232 {
         }
 
         private void Port_Disposed(object? sender, EventArgs e) {
-            NotifyLogWarning(this, ILoggable.Level.Detailed, $"Port {Port.PortName} was disposed ({e})");
+            NotifyLogWarning(this, ILoggable.Level.Trace, $"Port {Port.PortName} was disposed ({e})");
             Close();
         }
 
@@ -38,7 +38,7 @@ namespace DorteNex.L4_Driver.RS232 {
         /// Any line error closes the port; the caller must call Open again to resume.
         /// </summary>
         private void Port_ErrorReceived(object? sender, SerialErrorReceivedEventArgs e) {
-            NotifyLogWarning(this, ILoggable.Level.Detailed, $"Port {Port.PortName} received an error event of type: {e.EventType}");
+            NotifyLogWarning(this, ILoggable.Level.Trace, $"Port {Port.PortName} received an error event of type: {e.EventType}");
             Close();
         }
 
@@ -110,7 +110,7 @@ namespace DorteNex.L4_Driver.RS232 {
             try {
                 if (!IsOpen) Port.Open();
             } catch (Exception) {
-                NotifyLogInfo(this, ILoggable.Level.Detailed, $"Opening port ({Port.PortName} => {IsOpen})");
+                NotifyLogInfo(this, ILoggable.Level.Trace, $"Opening port ({Port.PortName} => {IsOpen})");
             }
             return IsOpen;
         }
@@ -122,7 +122,7 @@ namespace DorteNex.L4_Driver.RS232 {
             try {
                 if (IsOpen) Port.Close();
             } catch (Exception) {
-                NotifyLogInfo(this, ILoggable.Level.Detailed, $"Closing port ({Port.PortName} => {IsOpen})");
+                NotifyLogInfo(this, ILoggable.Level.Trace, $"Closing port ({Port.PortName} => {IsOpen})");
             }
             return true;
         }

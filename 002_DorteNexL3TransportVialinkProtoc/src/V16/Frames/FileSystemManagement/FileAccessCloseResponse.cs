@@ -10,7 +10,7 @@ internal class FileAccessCloseResponseBody : BinarySerializable
 
     public FileAccessCloseResponseBody()
     {
-        Data = new DynamicLengthText((char)0);
+        Data = new DynamicLengthText((char)0, 0);
     }
 }
 

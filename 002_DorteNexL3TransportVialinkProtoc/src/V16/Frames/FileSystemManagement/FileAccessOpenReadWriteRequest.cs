@@ -10,7 +10,7 @@ internal class FileAccessOpenReadWriteBody : BinarySerializable
 
     public FileAccessOpenReadWriteBody()
     {
-        Data = new DynamicLengthText((char)0);
+        Data = new DynamicLengthText((char)0, 0);
     }
 }
 

@@ -17,6 +17,11 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16.Frames.FileSystemManagement
             Body = new FileAccessReadWriteBody();
         }
 
+        public override bool FromCommand(AbstractCommand command)
+        {
+            throw new NotImplementedException();
+        }
+
         /// <summary>
         /// The mode is set after the factory call because the factory builds the same command type
         /// for every file access kind. HasResponse depends on Mode, so it must be set before anyone
@@ -28,13 +33,13 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16.Frames.FileSystemManagement
             {
                 case MessageTypes.FileAccessRead:
                     {
-                        command = CommandFactory.CreateCommand(Commands.Command.FileAccessRead, this);
+                        command = CommandFactory.CreateCommand(Command.FileAccessRead, this);
                         (command as FileSystemAccessCommand)!.Mode = FileAccessMode.Read;
                         break;
                     }
                 case MessageTypes.FileAccessWrite:
                     {
-                        command = CommandFactory.CreateCommand(Commands.Command.FileAccessWrite, this);
+                        command = CommandFactory.CreateCommand(Command.FileAccessWrite, this);
                         (command as FileSystemAccessCommand)!.Mode = FileAccessMode.Write;
                         (command as FileSystemAccessCommand)!.RawData = ((FileAccessReadWriteBody)Body).Data.ToList();
                         break;

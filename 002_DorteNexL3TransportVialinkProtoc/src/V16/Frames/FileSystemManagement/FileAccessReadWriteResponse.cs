@@ -15,6 +15,11 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16.Frames.FileSystemManagement
             Header = new ResponseHeader();
         }
 
+        public override bool ToCommand(out AbstractCommand command)
+        {
+            throw new NotImplementedException();
+        }
+
 
         /// <summary>
         /// Returns false for any other command type and leaves the body untouched.

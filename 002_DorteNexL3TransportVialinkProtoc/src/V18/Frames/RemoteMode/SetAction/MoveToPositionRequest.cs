@@ -18,7 +18,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetAction
         /// <summary>
         /// Fails with a null command when the body is not a MoveToPositionRequestBody.
         /// </summary>
-        public override bool ToCommand(out Command.AbstractCommand command)
+        public override bool ToCommand(out L3_Transport.Command.AbstractCommand command)
         {
             command = null;
             if (Body is MoveToPositionRequestBody responseBody)

@@ -16,7 +16,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetAction
         }
         #endregion
 
-        public override bool ToCommand(out Command.AbstractCommand command)
+        public override bool ToCommand(out L3_Transport.Command.AbstractCommand command)
         {
             command = null;
 

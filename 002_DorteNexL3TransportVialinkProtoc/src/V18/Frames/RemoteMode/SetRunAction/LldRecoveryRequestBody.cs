@@ -67,6 +67,16 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetRunActi
         {
             Body = new LldRecoveryRequestBody();
         }
+
+        public override bool FromCommand(L3_Transport.Command.AbstractCommand command)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override bool ToCommand(out L3_Transport.Command.AbstractCommand command)
+        {
+            throw new NotImplementedException();
+        }
         #endregion
     }
 

@@ -1,4 +1,4 @@
-using DorteNex.L3_Transport.Command.Definitions;
+using DorteNex.L3_Transport.VialinkProtocol;
 using DorteNex.L3_Transport.VialinkProtocol.Commands;
 using DorteNex.L3_Transport.VialinkProtocol.Commands.RemoteMode.RunActions;
 using DorteNex.L3_Transport.VialinkProtocol.V16.Frames;
@@ -16,11 +16,16 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetRunActi
         }
         #endregion
 
-        public override bool ToCommand(out Command.AbstractCommand command)
+        public override bool FromCommand(L3_Transport.Command.AbstractCommand command)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override bool ToCommand(out L3_Transport.Command.AbstractCommand command)
         {
             // The factory result decides whether this request is usable at all: if it is not a
             // SetRunActionCommand, false is returned before the body is inspected.
-            command = CommandFactory.CreateCommand(Command.Types.SetRunAction, this);
+            command = CommandFactory.CreateCommand(Command.SetRunAction, this);
 
             if (Body is SetRunActionRequestBody body)
             {
@@ -37,7 +42,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetRunActi
                         {
                             castedCommand = new PauseCommand();
                             castedCommand.RunActionType
-                                = (Command.Definitions.RunActionType)body.Type;
+                                = (RunActionType)body.Type;
                             command = castedCommand;
                             break;
                         }
@@ -45,7 +50,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetRunActi
                         {
                             castedCommand = new ContinueCommand();
                             castedCommand.RunActionType
-                                = (Command.Definitions.RunActionType)body.Type;
+                                = (RunActionType)body.Type;
                             command = castedCommand;
                             break;
                         }
@@ -53,7 +58,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetRunActi
                         {
                             castedCommand = new StateRetryCommand();
                             castedCommand.RunActionType
-                                = (Command.Definitions.RunActionType)body.Type;
+                                = (RunActionType)body.Type;
                             command = castedCommand;
                             break;
                         }
@@ -65,12 +70,12 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetRunActi
 
                         // If the factory does not return an AbortCommand, the returned command has
                         // no abort fields set, yet the method still returns true.
-                        command = CommandFactory.CreateCommand(Command.Types.Abort, this);
+                        command = CommandFactory.CreateCommand(Command.Abort, this);
                         if (command is AbortCommand abortCommand)
                         {
-                            abortCommand.RunActionType = Command.Definitions.RunActionType.Abort;
-                            abortCommand.GotoHome = (Command.Definitions.GotoHomePosition)abortBody.GotoHomePosition;
-                            abortCommand.TipEject = (Command.Definitions.TipEjection)abortBody.TipEjection;
+                            abortCommand.RunActionType = RunActionType.Abort;
+                            abortCommand.GotoHome = (GotoHomePosition)abortBody.GotoHomePosition;
+                            abortCommand.TipEject = (TipEjection)abortBody.TipEjection;
                         }
                         break;
                     // LLD recovery is parsed the same way, re-reading the raw bytes so the
@@ -83,7 +88,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetRunActi
 
                         if (command is LldErrorHandlingCommand lldRecoveryCommand)
                         {
-                            lldRecoveryCommand.RunActionType = Command.Definitions.RunActionType.LldRecovery;
+                            lldRecoveryCommand.RunActionType = RunActionType.LldRecovery;
                             // The recovery byte is cast straight across, so the command-side
                             // LldRecovery must keep the wire numbering.
                             lldRecoveryCommand.RecoveryOption = (LldRecovery)lldRecoveryHeader.RecoveryOption;

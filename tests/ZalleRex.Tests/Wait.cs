@@ -1,0 +1,18 @@
+namespace ZalleRex.Tests;
+
+internal static class Wait
+{
+    /// <summary>
+    /// Polls the condition until it holds or the time runs out; returns its last value.
+    /// </summary>
+    public static bool Until(Func<bool> condition, int timeoutMs = 3000)
+    {
+        var deadline = DateTime.UtcNow.AddMilliseconds(timeoutMs);
+        while (!condition())
+        {
+            if (DateTime.UtcNow > deadline) return condition();
+            Thread.Sleep(10);
+        }
+        return true;
+    }
+}
