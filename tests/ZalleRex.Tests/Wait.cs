@@ -1,7 +1,15 @@
+using System.Runtime.CompilerServices;
+
 namespace ZalleRex.Tests;
 
 internal static class Wait
 {
+    /// <summary>
+    /// The simulated modules keep a pool thread each for their loops, so the pool starts larger.
+    /// </summary>
+    [ModuleInitializer]
+    internal static void GrowThreadPool() => ThreadPool.SetMinThreads(64, 64);
+
     /// <summary>
     /// Polls the condition until it holds or the time runs out; returns its last value.
     /// </summary>
