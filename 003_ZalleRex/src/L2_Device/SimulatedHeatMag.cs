@@ -229,7 +229,7 @@ namespace ZalleRex.L2_Device
                     getBluetoothNameCommand.BluetoothName = this.DataContext.BluetoothName;
                     break;
                 case SetBluetoothNameCommand setBluetoothNameCommand:
-                    this.BluetoothName = setBluetoothNameCommand.BluetoothName;
+                    this.BluetoothName = this.DataContext.BluetoothName = setBluetoothNameCommand.BluetoothName;
                     break;
                 // Fixed answers: the sensors are not modelled.
                 case GetSensorStateCommand getSensorStateCommand:
@@ -272,7 +272,7 @@ namespace ZalleRex.L2_Device
                         this.DataContext.CalibrationParameterMagneticPosition;
                     break;
                 case SetCalibrationParameterCommand setCalibrationParameterCommand:
-                    this.CalibrationParameterMagneticPosition =
+                    this.CalibrationParameterMagneticPosition = this.DataContext.CalibrationParameterMagneticPosition =
                         setCalibrationParameterCommand.CalibrationParameterMagneticPosition;
                     break;
                 default: command.State = AbstractCommand.CommandState.Errored; break;

@@ -189,7 +189,7 @@ namespace ZalleRex.L2_Device
             }
             else if (command is SetBluetoothNameCommand setBluetoothNameCommand)
             {
-                this.BluetoothName = setBluetoothNameCommand.BluetoothName;
+                this.BluetoothName = this.DataContext.BluetoothName = setBluetoothNameCommand.BluetoothName;
             }
             else if (command is GetSensorStateCommand getSensorStateCommand)
             {
