@@ -44,9 +44,8 @@ public class ModuleTests
     public void Status_reports_the_simulated_module()
     {
         var mag = Connect(new SimulatedHeatMag("COM_H", true));
-        Assert.True(Status(mag, m => m.HeaterState == nameof(HeaterState.TargetTemperatureReached)));
+        Assert.True(Status(mag, m => m.HeaterState == nameof(HeaterState.TargetTemperatureReached) && m.MotorState == nameof(MotorState.TargetPosition)));
 
-        Assert.Equal(nameof(MotorState.TargetPosition), mag.MotorState);
         Assert.Equal((0, 0), (mag.ActualMagneticPosition, mag.TargetMagneticPosition));
         Assert.Equal((25, 25, 50), (mag.SampleTemperature, mag.TargetTemperature, mag.FilteredSampleTemperature));
         Assert.Equal(("Low", false, 0), (mag.LogicalPositionForLed, mag.HmiLockState, mag.SystemErrorCode));
@@ -139,7 +138,9 @@ public class ModuleTests
             if (command.State == AbstractCommand.CommandState.Timeout) lock (timedOut) timedOut.Add(command);
         };
 
-        // The master watches one answer at a time, so each command waits for its own Timeout.
+        // The master watches one answer at a time, so each command waits for its own Timeout, and
+        // the watch of the answered status request must end (its next 20 ms poll) first.
+        Thread.Sleep(100);
         var commands = new (Action send, string name)[]
         {
             (mag.PowerOff, "PowerOffCommand"),

@@ -8,7 +8,7 @@ internal static class Wait
     /// The simulated modules keep a pool thread each for their loops, so the pool starts larger.
     /// </summary>
     [ModuleInitializer]
-    internal static void GrowThreadPool() => ThreadPool.SetMinThreads(64, 64);
+    internal static void GrowThreadPool() => ThreadPool.SetMinThreads(256, 256);
 
     /// <summary>
     /// Polls the condition until it holds or the time runs out; returns its last value.
