@@ -4,14 +4,12 @@ using System.Windows;
 using ZalleRex.L2_Device;
 using ZalleRex.GUI.Views;
 using System.Diagnostics;
-using UTILS.ExtensionMethods;
 using System.Windows.Threading;
 using System.Runtime.ExceptionServices;
 using NLog;
 using Logger = NLog.Logger;
 using WPFLocalizeExtension.Engine;
 using ZalleRex.GUI.Utility;
-using ZalleRex.GUI.Utility.Extensions;
 
 namespace ZalleRex.GUI
 {

@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using ZalleRex.GUI.Properties;
 using ZalleRex.GUI.Utility;
-using ZalleRex.GUI.Utility.ToastNotifierControl.ViewModels;
 using UTILS.Config;
 using UTILS.Data;
 using System;

@@ -102,7 +102,7 @@ namespace ZalleRex.GUI.Helper
             {
                 // Only the first matching reply is used. After it, _isConnected turns every later
                 // reply into a disconnect.
-                if (command is GetInfoCommand { State: AbstractCommand.CommandState.Empty } getinfo)
+                if (command is GetInfoCommand { State: AbstractCommand.CommandState.Responsed } getinfo)
                 {
                     // Replies from ports that are no longer in _openPorts are ignored.
                     ConnectableModule module = _openPorts.FirstOrDefault(m => m.ComDevice == sender);
@@ -121,7 +121,7 @@ namespace ZalleRex.GUI.Helper
 
             // After a module is found, replies from the other ports detach them. Before that, an
             // error reply detaches its own port.
-            if (_isConnected || command.State == AbstractCommand.CommandState.CommandError)
+            if (_isConnected || command.State is AbstractCommand.CommandState.Errored or AbstractCommand.CommandState.Timeout)
             {
                 try
                 {

@@ -56,7 +56,7 @@ namespace ZalleRex.GUI.Themes
                     // reached.
                     do
                     {
-                        mainContent = originalSource.FindParent<ScrollViewer>(mainContent);
+                        mainContent = (mainContent ?? (DependencyObject)originalSource).FindParent<ScrollViewer>();
                     } while (mainContent != null && mainContent.Name != "ContentScrollViewer" &&
                         mainContent.Name != "SideScrollbar");
 

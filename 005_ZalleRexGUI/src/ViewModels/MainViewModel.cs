@@ -472,7 +472,7 @@ namespace ZalleRex.GUI.ViewModels
             // refresh. The reference itself has not changed.
             OnPropertyChanged(nameof(ConnectedModule));
 
-            if (command.State == AbstractCommand.CommandState.SUCCESS)
+            if (command.State == AbstractCommand.CommandState.Responsed)
             {
                 if (command is GetHmiDefaultsCommand getHmiDefaultsCommand)
                 {
@@ -653,7 +653,7 @@ namespace ZalleRex.GUI.ViewModels
             }
             lock (_comSyncObject)
             {
-                ConnectedModule.SaveParameterPersistently(PersistentCategory.Hmi_Defaults);
+                ConnectedModule.SaveParameterPersistently(PersistentCategory.setHmiDefaults);
             }
 
             lock (_comSyncObject)

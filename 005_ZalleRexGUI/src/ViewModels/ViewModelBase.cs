@@ -169,6 +169,14 @@ public abstract class ViewModelBase : INotifyPropertyChanged
         return true;
     }
 
+    /// <summary>
+    /// A shown value in the device's whole units, which count in tenths: 37.0 becomes 370.
+    /// </summary>
+    protected static ushort ToDeviceUnits(double value)
+    {
+        return (ushort)Math.Round(value * ConversionFactor);
+    }
+
     private static bool IsWithinRange(double propertyValue, double minValue, double maxValue)
     {
         return propertyValue >= minValue && propertyValue <= maxValue;

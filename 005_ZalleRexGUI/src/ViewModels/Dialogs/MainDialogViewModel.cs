@@ -1,4 +1,5 @@
 using ZalleRex.GUI.Helper;
+using Enums = ZalleRex.GUI.Helper.Enums;
 using ZalleRex.GUI.Utility;
 using ZalleRex.L2_Device;
 using System;
