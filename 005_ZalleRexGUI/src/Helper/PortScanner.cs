@@ -66,6 +66,13 @@ namespace ZalleRex.GUI.Helper
             {
                 await CheckPort(port);
             }
+
+            // With no port to ask, no reply can end the scan, so the scan ends here without a
+            // module.
+            if (_openPorts.Count == 0 && !_isConnected)
+            {
+                EventModuleFound?.Invoke(this, new PortScannerEventArgs(new NullMag()));
+            }
         }
 
         internal async Task CheckPort(string port)

@@ -644,6 +644,7 @@ namespace ZalleRex.GUI.ViewModels
             // The values are read from ConnectedModule, where the Update* methods already stored
             // the edits.
             var hmiDefaults = GetHmiDefaultsData();
+            EventDataSentToModule?.Invoke(this, EventArgs.Empty);
             // Each call takes the lock on its own, so a status poll can run between set, save and
             // read-back. The order itself is fixed: write, store permanently, then read back. The
             // read-back triggers the comparison in OnCommandReceivedEvent.

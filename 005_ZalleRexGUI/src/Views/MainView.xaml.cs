@@ -149,17 +149,23 @@ namespace ZalleRex.GUI.Views
             TransferDialog = new TransferDialog();
             var dispatcher = Application.Current.Windows.OfType<Window>()
                 .FirstOrDefault(w => w.FindChildByType<TransferDialog>() is not null);
-            TransferDialog.ShowDialogExtended();
+            // Shown once the sends are on their way: the modal dialog would otherwise hold them
+            // back until it is closed.
+            Application.Current.Dispatcher.BeginInvoke(() => TransferDialog.ShowDialogExtended());
         }
 
         private void OnEventModuleDataReceived(object sender, ModuleDataReceivedEventArgs e)
         {
             // The transfer dialog may be missing or already closed when a reply arrives, so it is
             // checked before closing.
-            if (TransferDialog is not null && TransferDialog.IsOpen)
+            // The reply arrives on the serial thread; the dialog belongs to the UI thread.
+            Application.Current.Dispatcher.Invoke(() =>
             {
-                TransferDialog.Close();
-            }
+                if (TransferDialog is not null && TransferDialog.IsOpen)
+                {
+                    TransferDialog.Close();
+                }
+            });
             if (e.IsTransferSuccessful) 
             {
                 ShowMainDialog(DialogType.TransferSuccessful);
