@@ -177,7 +177,7 @@ public class Mag : AbstractMag
     /// <param name="command">command</param>
     protected void ComDevice_CommandReceivedEvent(object sender, AbstractCommand command)
     {
-        // Only commands in the Response state update the cached properties; sent, pending or
+        // Only commands in the Responsed state update the cached properties; sent, pending or
         // failed commands are ignored, so the properties keep their last received values.
         switch (command.State)
         {
@@ -263,7 +263,7 @@ public class Mag : AbstractMag
     public override void InitializeInfoCommandData(AbstractCommand command)
     {
         // Replays a stored command through the same handler as live responses, so a deserialized
-        // command must carry the Response state or nothing is applied.
+        // command must carry the Responsed state or nothing is applied.
         ComDevice_CommandReceivedEvent(this, command);
     }
     #endregion

@@ -124,8 +124,8 @@ namespace ZalleRex.L2_Device
         }
 
         /// <summary>
-        /// Every command is marked Ok first. Only command types not listed here are turned into
-        /// Nack by the default case.
+        /// Every command is marked Responsed first. Only command types not listed here are turned into
+        /// Errored (no answer) by the default case.
         /// </summary>
         private void SlaveVialinkDevice_CommandReceivedEvent(object sender, AbstractCommand command)
         {
@@ -280,7 +280,7 @@ namespace ZalleRex.L2_Device
         }
 
         /// <summary>
-        /// Positioning while the magnet has not reached its target, StandBy once the current and
+        /// Moving while the magnet has not reached its target, TargetPosition once the current and
         /// target positions are equal. The comparison is exact.
         /// </summary>
         private void Magnet_PropertyChanged(object sender)
@@ -298,7 +298,7 @@ namespace ZalleRex.L2_Device
         private void Heater_PropertyChanged(object sender)
         {
             // The current temperature is rounded before comparing, so 36.6 with a setpoint of 37
-            // counts as Ready. The heating and cooling branches compare the unrounded value.
+            // counts as TargetTemperatureReached. The heating and cooling branches compare the unrounded value.
             if (this.Heater.TemperatureSetpoint == Math.Round(this.Heater.CurrentTemperature))
             {
                 this.HeaterState = $"{DorteNex.L3_Transport.VialinkProtocol.HeaterState.TargetTemperatureReached.ToString()}";

@@ -86,7 +86,7 @@ namespace ZalleRex.L2_Device
         /// </summary>
         private void SlaveVialinkDevice_CommandReceivedEvent(object sender, AbstractCommand command)
         {
-            // Every command starts as Executed; only the final else downgrades it to Unknown, so
+            // Every command starts as Responsed; only the final else downgrades it to Errored, so
             // each handled branch needs no state assignment of its own.
             command.State = AbstractCommand.CommandState.Responsed;
 
@@ -115,7 +115,7 @@ namespace ZalleRex.L2_Device
                 getStatusZalleRexCommand.SampleTemperature = this.DataContext.SampleTemperature;
                 getStatusZalleRexCommand.LogicalPositionForLed = this.DataContext.LogicalPositionForLed;
                 // MotorState is held as a string, so it is parsed back here; a value that is not a
-                // MotorState name reports Unknown instead of throwing.
+                // MotorState name reports NA instead of throwing.
                 getStatusZalleRexCommand.MotorState = Enum.TryParse(this.MotorState, out MotorState motorState) ? motorState : DorteNex.L3_Transport.VialinkProtocol.MotorState.NA;
                 getStatusZalleRexCommand.HeaterState = this.DataContext.HeaterState;
                 getStatusZalleRexCommand.SystemErrorCode = this.DataContext.SystemErrorCode;
@@ -225,7 +225,7 @@ namespace ZalleRex.L2_Device
 
         /// <summary>
         /// Any magnet property change recomputes the motor state: positions differing means Moving,
-        /// equal means OnTarget.
+        /// equal means TargetPosition.
         /// </summary>
         private void Magnet_PropertyChanged(object sender)
         {

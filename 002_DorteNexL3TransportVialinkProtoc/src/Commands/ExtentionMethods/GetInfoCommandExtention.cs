@@ -295,9 +295,9 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands.ExtentionMethods
             }
             else
             {
-                // Module types are compared by range. Types below DECK_ZALLEREX_STD_TIP leave
-                // Firmware unchanged; types from DECK_ZALLEREX_STD_TIP up to
-                // GENERIC_MODULE_ZALLEREX get Zallerex.
+                // Module types are compared by range. Types below ZALLEREX_MAG leave
+                // Firmware unchanged; types from ZALLEREX_MAG up to
+                // LAST get Zallerex.
                 if (uniqueType < ModuleType.ZALLEREX_MAG) { }
                 else
                 if (uniqueType < ModuleType.ZALLEREX_MAG) { }
