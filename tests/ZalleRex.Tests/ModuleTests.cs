@@ -113,6 +113,9 @@ public class ModuleTests
         Assert.Equal((true, false, true, true), (simulator.MagnetsInitialized, simulator.TempControlInitialized, simulator.HmiLockState, simulator.ServiceModeActive));
         Assert.Equal(("4711", "ZALLEREX_HEATMAG"), (simulator.Serial, simulator.ModuleType));
         Assert.Equal((WhiteLeds.MagneticLow, RGBLeds.Green, 40, 60), (simulator.WhiteLeds, simulator.RGBLeds, simulator.FanPWM, simulator.HeaterPWM));
+        Assert.True(Status(mag, m => m.HmiLockState));
+        mag.GetInfo();
+        Assert.Equal("4711", mag.Serial);
 
         mag.SetBluetoothName("Bench 3");
         mag.GetBluetoothName();

@@ -220,10 +220,8 @@ namespace ZalleRex.L2_Device
                     }
 
                     break;
-                // Only the lock property is changed, while status replies read IsHmiLocked from
-                // DataContext. A lock set here does not show up in GetStatus.
                 case SetHmiLockStateCommand setHmiLockStateCommand:
-                    this.HmiLockState = setHmiLockStateCommand.IsLocked;
+                    this.HmiLockState = this.DataContext.IsHmiLocked = setHmiLockStateCommand.IsLocked;
                     break;
                 case GetBluetoothNameCommand getBluetoothNameCommand:
                     getBluetoothNameCommand.BluetoothName = this.DataContext.BluetoothName;
@@ -241,7 +239,8 @@ namespace ZalleRex.L2_Device
                     break;
                 case SetFactorySettingsCommand fsCommand:
                     this.Serial = fsCommand.Serial;
-                    this.ModuleType = fsCommand.ModuleType.ToString();
+                    this.DataContext.Serial = uint.Parse(fsCommand.Serial);
+                    this.ModuleType = (this.DataContext.ModuleType = fsCommand.ModuleType).ToString();
                     break;
                 case SetLEDCommand setLedCommand:
                     this.WhiteLeds = setLedCommand.WhiteLeds;

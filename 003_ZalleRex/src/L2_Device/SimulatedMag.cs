@@ -181,7 +181,7 @@ namespace ZalleRex.L2_Device
             }
             else if (command is SetHmiLockStateCommand setHmiLockStateCommand)
             {
-                this.HmiLockState = setHmiLockStateCommand.IsLocked;
+                this.HmiLockState = this.DataContext.IsHmiLocked = setHmiLockStateCommand.IsLocked;
             }
             else if (command is GetBluetoothNameCommand getBluetoothNameCommand)
             {
@@ -205,7 +205,8 @@ namespace ZalleRex.L2_Device
             else if (command is SetFactorySettingsCommand setFactoryDataCommand)
             {
                 this.Serial = setFactoryDataCommand.Serial;
-                this.ModuleType = setFactoryDataCommand.ModuleType.ToString();
+                this.DataContext.Serial = uint.Parse(setFactoryDataCommand.Serial);
+                this.ModuleType = (this.DataContext.ModuleType = setFactoryDataCommand.ModuleType).ToString();
             }
             else if (command is SetLEDCommand setLedCommand)
             {
