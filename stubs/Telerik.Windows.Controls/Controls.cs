@@ -109,6 +109,21 @@ namespace Telerik.Windows.Controls
             get => GetValue(CommandParameterProperty);
             set => SetValue(CommandParameterProperty, value);
         }
+
+        /// <summary>
+        /// A click on an item with a command runs the command instead of selecting the item.
+        /// </summary>
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            if (Command == null) base.OnMouseLeftButtonDown(e);
+            else e.Handled = true;
+        }
+
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            if (Command != null && Command.CanExecute(CommandParameter)) Command.Execute(CommandParameter);
+        }
     }
 
     public static class ParentOfTypeExtensions

@@ -53,9 +53,9 @@ namespace ZalleRex.GUI.Helper
         {
             // Ports from an earlier scan are closed before the lists are cleared so a rescan can
             // open them again.
-            foreach (var openPort in _openPorts)
+            foreach (var earlierPort in _openPorts.Concat(_closedPorts))
             {
-                openPort.ComDevice.Close();
+                earlierPort.ComDevice.Close();
             }
 
             _openPorts.Clear();
