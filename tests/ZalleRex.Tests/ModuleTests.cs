@@ -82,6 +82,18 @@ public class ModuleTests
     }
 
     [Fact]
+    public void The_Mag_simulator_reports_a_set_lock_and_Bluetooth_name()
+    {
+        var mag = Connect(new SimulatedMag("COM_M", true));
+        mag.SetHmiLockState(true);
+        mag.SetBluetoothName("Bench 4");
+        mag.GetBluetoothName();
+
+        Assert.Equal("Bench 4", mag.BluetoothName);
+        Assert.True(Status(mag, m => m.HmiLockState));
+    }
+
+    [Fact]
     public void The_heater_state_follows_the_target_temperature()
     {
         var simulator = new SimulatedHeatMag("COM_H", true);
@@ -116,6 +128,8 @@ public class ModuleTests
         Assert.True(Status(mag, m => m.HmiLockState));
         mag.GetInfo();
         Assert.Equal("4711", mag.Serial);
+        mag.SetFactorySettings("SN-42", ModuleType.ZALLEREX_HEATMAG);
+        Assert.Equal("SN-42", simulator.Serial);
 
         mag.SetBluetoothName("Bench 3");
         mag.GetBluetoothName();
@@ -141,9 +155,6 @@ public class ModuleTests
             if (command.State == AbstractCommand.CommandState.Timeout) lock (timedOut) timedOut.Add(command);
         };
 
-        // The master watches one answer at a time, so each command waits for its own Timeout, and
-        // the watch of the answered status request must end (its next 20 ms poll) first.
-        Thread.Sleep(100);
         var commands = new (Action send, string name)[]
         {
             (mag.PowerOff, "PowerOffCommand"),

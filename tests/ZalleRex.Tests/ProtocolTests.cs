@@ -4,6 +4,7 @@ using DorteNex.L3_Transport.Command;
 using DorteNex.L3_Transport.VialinkProtocol;
 using DorteNex.L3_Transport.VialinkProtocol.Commands;
 using DorteNex.L3_Transport.VialinkProtocol.Commands.ExtentionMethods;
+using DorteNex.L4_Driver.RS232;
 using ZalleRex.L4_Driver.Simulation;
 
 namespace ZalleRex.Tests;
@@ -78,12 +79,15 @@ public class ProtocolTests
     [Theory]
     [InlineData(Protocols.Vialink_V15)]
     [InlineData(Protocols.Vialink_V17)]
+    [InlineData(Protocols.Vialink_V18)]
     public void A_pipette_slave_answers_GetInfo(Protocols protocol)
     {
         var (master, replies, _) = Link(protocol, command =>
         {
             var info = (GetInfoCommand)command;
-            info.Serial = "123456";
+            // Ten characters in thirteen bytes: the ten-byte field keeps what fits.
+            info.Serial = "ÄÖÜ1234567";
+            info.ConnectedOverAssist = true;
             info.FirmwareVersion = new Version(2, 7);
             info.PipetteModel = PipetteModelNumber.MODEL_VOYAGER_8CH_300;
             command.State = AbstractCommand.CommandState.Responsed;
@@ -91,22 +95,63 @@ public class ProtocolTests
 
         Assert.True(master.Send(CommandFactory.CreateCommand(Command.GetInfo)));
         var reply = Assert.IsType<GetInfoCommand>(Assert.Single(replies));
-        Assert.Equal("123456", reply.Serial);
+        Assert.Equal(("ÄÖÜ1234", true), (reply.Serial, reply.ConnectedOverAssist));
         Assert.Equal((2, 7), (reply.FirmwareVersion.Major, reply.FirmwareVersion.Minor));
         Assert.Equal(PipetteModelNumber.MODEL_VOYAGER_8CH_300, reply.PipetteModel);
     }
 
     [Fact]
-    public void An_unanswered_command_ends_in_Timeout()
+    public void An_unanswered_command_ends_in_Timeout_also_while_an_earlier_one_waits()
     {
         var (master, replies, _) = Link(Protocols.Vialink_V18, _ => { });
         master.AnswerTimeoutMs = 100;
-        var command = CommandFactory.CreateCommand(Command.GetBluetoothName);
+        var first = CommandFactory.CreateCommand(Command.GetBluetoothName);
+        var second = CommandFactory.CreateCommand(Command.GetCalibrationParameter);
 
-        Assert.True(master.Send(command));
-        Assert.True(Wait.Until(() => { lock (replies) return replies.Count == 1; }));
-        Assert.Same(command, replies[0]);
-        Assert.Equal(AbstractCommand.CommandState.Timeout, command.State);
+        Assert.True(master.Send(first));
+        Thread.Sleep(40);
+        Assert.True(master.Send(second));
+        Assert.True(Wait.Until(() => { lock (replies) return replies.Count == 2; }));
+        Assert.Equal(new[] { first, second }, replies);
+        Assert.All(replies, command => Assert.Equal(AbstractCommand.CommandState.Timeout, command.State));
+    }
+
+    [Fact]
+    public void Error_recovery_program_info_and_module_info_replies_are_decoded()
+    {
+        var (v15, v15Replies, _) = Link(Protocols.Vialink_V15, command => command.State = AbstractCommand.CommandState.Responsed);
+        Assert.True(v15.Send(CommandFactory.CreateCommand(Command.ErrorRecovery)));
+        Assert.Equal(AbstractCommand.CommandState.Responsed, Assert.Single(v15Replies).State);
+
+        var (master, replies, _) = Link(Protocols.Vialink_V18, command =>
+        {
+            if (command is GetInfoModuleCommand module)
+            {
+                module.SerialNumber = "77";
+                module.FirmwareVersion = new Version(1, 2, 3);
+                module.ErrorCode = 0x0102;
+            }
+            if (command is GetProgramInfoCommand program)
+            {
+                program.FileVersion = new Version(3, 1);
+                program.MainTip.TotalNumber = 96;
+                program.TipBoxOrientation = TipBoxOrientation.Portrait;
+            }
+            command.State = AbstractCommand.CommandState.Responsed;
+        });
+        Assert.True(master.Send(CommandFactory.CreateCommand(Command.GetProgramInfo)));
+        Assert.True(master.Send(CommandFactory.CreateCommand(Command.GetInfoModule)));
+        var program = Assert.IsType<GetProgramInfoCommand>(replies[0]);
+        Assert.Equal((new Version(3, 1), 96, TipBoxOrientation.Portrait), (program.FileVersion, program.MainTip.TotalNumber, program.TipBoxOrientation));
+        Assert.Equal(0x0102, Assert.IsType<GetInfoModuleCommand>(replies[1]).ErrorCode);
+    }
+
+    [Fact]
+    public void A_closed_port_receives_nothing()
+    {
+        var driver = new RS232Driver(Path.Combine(Path.GetTempPath(), "no-such-port"));
+        Assert.False(driver.Receive(out byte[] data));
+        Assert.Empty(data);
     }
 
     [Fact]

@@ -137,6 +137,7 @@ namespace ZalleRex.L2_Device
                 r &= MotorState == other.MotorState;
                 r &= HeaterState == other.HeaterState;
                 r &= SystemErrorCode == other.SystemErrorCode;
+                r &= FilteredSampleTemperature == other.FilteredSampleTemperature;
                 r &= CounterHeatingActivation == other.CounterHeatingActivation;
                 r &= CounterCoolingActivation == other.CounterCoolingActivation;
                 r &= TimeHeatingActivation == other.TimeHeatingActivation;

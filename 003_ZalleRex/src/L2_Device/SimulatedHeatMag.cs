@@ -239,7 +239,8 @@ namespace ZalleRex.L2_Device
                     break;
                 case SetFactorySettingsCommand fsCommand:
                     this.Serial = fsCommand.Serial;
-                    this.DataContext.Serial = uint.Parse(fsCommand.Serial);
+                    // The stored serial is a number, so a serial with other characters stays in Serial alone.
+                    if (uint.TryParse(fsCommand.Serial, out uint serial)) this.DataContext.Serial = serial;
                     this.ModuleType = (this.DataContext.ModuleType = fsCommand.ModuleType).ToString();
                     break;
                 case SetLEDCommand setLedCommand:

@@ -205,7 +205,8 @@ namespace ZalleRex.L2_Device
             else if (command is SetFactorySettingsCommand setFactoryDataCommand)
             {
                 this.Serial = setFactoryDataCommand.Serial;
-                this.DataContext.Serial = uint.Parse(setFactoryDataCommand.Serial);
+                // The stored serial is a number, so a serial with other characters stays in Serial alone.
+                if (uint.TryParse(setFactoryDataCommand.Serial, out uint serial)) this.DataContext.Serial = serial;
                 this.ModuleType = (this.DataContext.ModuleType = setFactoryDataCommand.ModuleType).ToString();
             }
             else if (command is SetLEDCommand setLedCommand)

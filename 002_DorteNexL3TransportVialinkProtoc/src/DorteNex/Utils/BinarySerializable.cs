@@ -100,6 +100,8 @@ namespace DorteNex.Utils
                             {
                                 if (item is BinarySerializable b)
                                     l.AddRange(b.ToBytes());
+                                else if (item is Enum)
+                                    l.AddRange(ConvertBaseTypesToByteArray(Enum.GetUnderlyingType(item.GetType()), item));
                             }
                             continue;
                         }

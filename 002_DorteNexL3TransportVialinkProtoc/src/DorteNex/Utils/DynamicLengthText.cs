@@ -38,7 +38,7 @@ namespace DorteNex.Utils
 
         public DynamicLengthText(string text, char delimiter) : this(delimiter, text.Length)
         {
-
+            SetLengthOtTextToLastZeroEscape(text);
         }
 
         public override string Value

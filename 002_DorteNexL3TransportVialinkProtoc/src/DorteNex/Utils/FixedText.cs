@@ -13,7 +13,7 @@ namespace DorteNex.Utils
             // The text is cut to _length characters before encoding. Multi-byte characters could
             // then exceed _length bytes, and the extra bytes are dropped by the final Take.
             var textArray = Encoding.Default.GetBytes(new string(text.Take(_length).ToArray())).ToList();
-            textArray.AddRange(Enumerable.Repeat<byte>(32, _length - textArray.Count).ToArray());
+            textArray.AddRange(Enumerable.Repeat<byte>(32, Math.Max(0, _length - textArray.Count)).ToArray());
             textArray.Take(_length).ToArray().CopyTo(AsByteArray, 0);
         }
 

@@ -110,6 +110,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16.Frames
                 MessageTypes.ReadCustomProgram => new ReadCustomProgramResponse(),
                 MessageTypes.ReadServiceHistoryEntry => new ReadServiceHistoryEntryResponse(),
                 MessageTypes.WriteServiceHistoryEntry => new WriteServiceHistoryEntryResponse(),
+                MessageTypes.ErrorRecovery => new ErrorRecoveryResponse(),
                 MessageTypes.SetAction => new SetActionResponse(),
                 _ => throw new NotImplementedException()
             };

@@ -27,8 +27,8 @@ internal class ServiceHistoryDataBody : BinarySerializable
         // The first 12 bytes are the timestamp; skipping 13 also steps over the CR.
         DateTimeString = Encoding.UTF8.GetString(data, currentIndex, 12);
         currentIndex += 13;
-        // The rest of the buffer becomes the text, so the trailing LF stays in it.
-        Text.Value = Encoding.UTF8.GetString(data, currentIndex, data.Length - currentIndex);
+        // The rest of the buffer up to the trailing LF becomes the text.
+        Text.Value = Encoding.UTF8.GetString(data, currentIndex, data.Length - currentIndex - 1);
         return true;
     }
 

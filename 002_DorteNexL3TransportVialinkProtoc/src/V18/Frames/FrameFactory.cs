@@ -81,8 +81,6 @@ internal class FrameFactory : V17.Frames.FrameFactory
     /// </summary>
     public override FrameBase CreateResponse(ushort messageType, ResponseHeader header)
     {
-        // ProgramGetInfo is answered with GetInfoPipetteResponse here, while the command-based
-        // overload pairs GetProgramInfoCommand with ProgramGetInfoResponse.
         BaseResponse response = (MessageTypes)messageType switch
         {
             MessageTypes.GetInfo => new GetInfoResponse(),
@@ -116,7 +114,7 @@ internal class FrameFactory : V17.Frames.FrameFactory
             MessageTypes.GetStatusModule => new GetStatusModuleResponse(),
             MessageTypes.GetInfoAssist => new GetInfoAssistResponse(),
             MessageTypes.GetInfoPipette => new GetInfoPipetteResponse(),
-            MessageTypes.ProgramGetInfo => new GetInfoPipetteResponse(),
+            MessageTypes.ProgramGetInfo => new ProgramGetInfoResponse(),
             _ => (BaseResponse)base.CreateResponse(messageType, header)
         }; 
         // Assigned after the switch, so every branch, including the base fallback, ends up with

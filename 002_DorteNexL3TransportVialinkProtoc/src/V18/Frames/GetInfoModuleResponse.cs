@@ -67,9 +67,8 @@ internal class GetInfoModuleResponse: BaseResponse
             {
                 commandToTransform.SerialNumber = body.SerialNumber.Value;
                 commandToTransform.FirmwareVersion = new Version(body.MajorFirmwareVersion, body.MinorFirmwareVersion, body.BuildFirmwareVersion);
-                // The error code comes from the frame header, not from body.ErrorCode, which
-                // FromCommand writes.
-                commandToTransform.ErrorCode = this.Header.ErrorCode;
+                // The 16-bit error code of the body, which FromCommand writes.
+                commandToTransform.ErrorCode = body.ErrorCode;
                 command = commandToTransform;
                 return true;
             }

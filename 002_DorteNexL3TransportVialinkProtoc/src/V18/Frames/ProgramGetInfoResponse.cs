@@ -54,9 +54,24 @@ internal class ProgramGetInfoResponse: BaseResponse
             return true;
         }
         return false;    }
+    /// <summary>
+    /// The reverse of FromCommand; the program name is not part of the reply.
+    /// </summary>
     public override bool ToCommand(out AbstractCommand command)
         {
-            throw new NotImplementedException();
+            command = CommandFactory.CreateCommand(DorteNex.L3_Transport.VialinkProtocol.Command.GetProgramInfo, this);
+            if (command is GetProgramInfoCommand commandSpecific && Body is ProgramGetInfoResponseBody body)
+            {
+                commandSpecific.FileVersion = new Version(body.FileVersion, body.FileRevision);
+                commandSpecific.PipetteModel = body.PipetteModelId;
+                commandSpecific.MainTip.TipType = body.MainTipId;
+                commandSpecific.MainTip.TotalNumber = body.TotalNumberOfMainTip;
+                commandSpecific.SubTip.TipType = body.SubTipId;
+                commandSpecific.SubTip.TotalNumber = body.TotalNumberOfSubTip;
+                commandSpecific.TipBoxOrientation = body.TipBoxOrientation;
+                return true;
+            }
+            return false;
         }
 
 }

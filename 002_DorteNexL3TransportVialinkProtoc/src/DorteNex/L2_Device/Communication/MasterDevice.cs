@@ -21,8 +21,8 @@ namespace DorteNex.L2_Device.Communication
 
         public int AnswerTimeoutMs { get; set; }
         /// <summary>
-        /// Only one token source is held, so a newer Send replaces the watch handle of an earlier
-        /// command still waiting.
+        /// The token source of the latest Send, which a reply cancels. Each watcher is handed its
+        /// own source, so a newer Send does not change what an earlier watcher reads or cancels.
         /// </summary>
         private CancellationTokenSource CancellationToken { get; set; }
         private readonly int DEFAULT_ANSWER_TIMEOUT_MS = 1000;
@@ -42,9 +42,9 @@ namespace DorteNex.L2_Device.Communication
         public void SupperviseTimeoutMethod(object? obj)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            if (obj is AbstractCommand command)
+            if (obj is (AbstractCommand command, CancellationTokenSource cancellation))
             {
-                while (!CancellationToken.IsCancellationRequested && watch.Elapsed.TotalMilliseconds < AnswerTimeoutMs)
+                while (!cancellation.IsCancellationRequested && watch.Elapsed.TotalMilliseconds < AnswerTimeoutMs)
                 {
                     Thread.Sleep(20);
                 }
@@ -59,7 +59,7 @@ namespace DorteNex.L2_Device.Communication
                 }
 
                 // Cancels after either outcome so the token reads as finished for any later check.
-                CancellationToken?.Cancel();
+                cancellation.Cancel();
             }
         }
 
@@ -74,7 +74,7 @@ namespace DorteNex.L2_Device.Communication
                 // The watcher is started before the bytes are written so a fast reply cannot
                 // arrive before its token exists.
                 CancellationToken = new CancellationTokenSource();
-                Task.Factory.StartNew(SupperviseTimeoutMethod, command, CancellationToken.Token);
+                Task.Factory.StartNew(SupperviseTimeoutMethod, (command, CancellationToken), CancellationToken.Token);
                 Driver.Write(serializedMessage);
                 NotifyLogInfo(this, ILoggable.Level.Debug, $"Send command {command.GetType().Name}");
                 return true;

@@ -69,9 +69,9 @@ namespace DorteNex.L2_Device.Communication {
         /// Attach all device driver events.
         /// </summary>
         private void AttachDriverEvents() {
-            Driver.LogInfo += (sender, level, message) => NotifyLogInfo(sender, level, message);
-            Driver.LogWarning += (sender, level, message) => NotifyLogWarning(sender, level, message);
-            Driver.LogException += (sender, level, message) => NotifyLogException(sender, level, message);
+            Driver.LogInfo += NotifyLogInfo;
+            Driver.LogWarning += NotifyLogWarning;
+            Driver.LogException += NotifyLogException;
             // Received bytes go to the subclass's handler, which decides how to parse them.
             Driver.DataReceivedEvent += Driver_DataReceivedEvent;
         }
@@ -82,9 +82,12 @@ namespace DorteNex.L2_Device.Communication {
         /// </summary>
         /// <param name="driver">Device driver</param>
         public void SetDriver(IDevice<byte[]> driver) {
-            // Detach the data handler from the old driver first, so data from both drivers is not
-            // handled twice.
+            // Detach the data handler and the log relays from the old driver first, so data from
+            // both drivers is not handled twice and the old driver's logs are no longer relayed.
             Driver.DataReceivedEvent -= Driver_DataReceivedEvent;
+            Driver.LogInfo -= NotifyLogInfo;
+            Driver.LogWarning -= NotifyLogWarning;
+            Driver.LogException -= NotifyLogException;
             Driver = driver;
             // Subscribes the log relays and the data handler on the new driver.
             AttachDriverEvents();

@@ -66,17 +66,23 @@ namespace DorteNex.L4_Driver.RS232 {
         /// <summary>
         /// Polls every 80 ms until the byte count stops growing, so one frame arriving in pieces is
         /// returned as one array. Example: 8 bytes, then 20 after a sleep, then 20 again, returns
-        /// 20 bytes. Returns an empty array when nothing is pending.
+        /// 20 bytes. Returns an empty array when nothing is pending, and false with an empty array
+        /// when the port is closed meanwhile, for example by a line error.
         /// </summary>
         public bool Receive(out byte[] data) {
-            int bytesToRead;
-            do {
-                bytesToRead = Port.BytesToRead;
-                System.Threading.Thread.Sleep(80);
-            } while ((Port.BytesToRead > bytesToRead));
+            try {
+                int bytesToRead;
+                do {
+                    bytesToRead = Port.BytesToRead;
+                    System.Threading.Thread.Sleep(80);
+                } while ((Port.BytesToRead > bytesToRead));
 
-            data = new byte[bytesToRead];
-            return Port.Read(data, 0, bytesToRead) == bytesToRead;
+                data = new byte[bytesToRead];
+                return Port.Read(data, 0, bytesToRead) == bytesToRead;
+            } catch (InvalidOperationException) {
+                data = Array.Empty<byte>();
+                return false;
+            }
         }
 
         #region IDisposable Implementation
