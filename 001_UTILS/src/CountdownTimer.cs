@@ -22,10 +22,10 @@ namespace UTILS
             // duration reaches zero on the tenth tick.
             this.Remaining -= new TimeSpan(0, 0, 0, 0, (int)Math.Truncate(this.UpdateTimer.Interval));
             this.UpdateRemainingEvent?.Invoke(this, this.Remaining);
-            // The timer keeps ticking, so ElapsedEvent is raised again on every later tick until
-            // Stop, and Remaining goes negative.
+            // The timer stops at zero, so ElapsedEvent is raised once.
             if (this.Remaining.TotalMilliseconds <= 0)
             {
+                this.UpdateTimer.Stop();
                 this.ElapsedEvent?.Invoke(this);
             }
         }

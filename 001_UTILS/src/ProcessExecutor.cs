@@ -86,6 +86,9 @@ namespace UTILS
                 if (disposing)
                 {
                     this.Process?.Kill();
+                    this.Process.OutputDataReceived -= Process_OutputDataReceived;
+                    this.Process.Exited -= Process_Exited;
+                    this.Process.Dispose();
                 }
                 disposedValue = true;
             }

@@ -21,20 +21,21 @@ namespace UTILS
             this.CancellationToken = new CancellationTokenSource();
             this.Terminate = false;
             this.Worker = Task.Factory.StartNew(() => {
-                try
+                // Checked only between iterations, so a stop takes effect after the current
+                // Run and sleep.
+                while (!this.Terminate && !this.CancellationToken.IsCancellationRequested)
                 {
-                    // Checked only between iterations, so a stop takes effect after the current
-                    // Run and sleep.
-                    while (!this.Terminate && !this.CancellationToken.IsCancellationRequested)
+                    // A failing Run is reported, and the loop goes on with the next cycle.
+                    try
                     {
                         this.Run();
-                        Thread.Sleep(Cycle);
                     }
-                }
-                catch (Exception e)
-                {
-                    this.NotifyLogException(this, ILoggable.Level.None, $"Exception in {this.GetType().Name} {e.Message}");
-                    System.Diagnostics.Debugger.Break();
+                    catch (Exception e)
+                    {
+                        this.NotifyLogException(this, ILoggable.Level.None, $"Exception in {this.GetType().Name} {e.Message}");
+                        System.Diagnostics.Debugger.Break();
+                    }
+                    Thread.Sleep(Cycle);
                 }
             }, this.CancellationToken.Token);
         }
@@ -66,6 +67,12 @@ namespace UTILS
         {
             if (!disposedValue)
             {
+                if (disposing)
+                {
+                    // Ends the loop after its current cycle.
+                    this.Stop();
+                    this.CancellationToken.Dispose();
+                }
                 disposedValue = true;
             }
         }

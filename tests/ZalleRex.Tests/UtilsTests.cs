@@ -32,15 +32,42 @@ public class UtilsTests
     {
         using var timer = new CountdownTimer(TimeSpan.FromMilliseconds(100), 20);
         var remaining = new List<TimeSpan>();
-        bool elapsed = false;
+        int elapsed = 0;
         timer.UpdateRemainingEvent += (_, r) => { lock (remaining) remaining.Add(r); };
-        timer.ElapsedEvent += _ => elapsed = true;
+        timer.ElapsedEvent += _ => Interlocked.Increment(ref elapsed);
         timer.Start();
 
-        Assert.True(Wait.Until(() => elapsed));
-        timer.Stop();
-        Assert.True(timer.Elapsed);
+        Assert.True(Wait.Until(() => elapsed > 0));
+        Thread.Sleep(100);
+        Assert.Equal((1, TimeSpan.Zero), (elapsed, timer.Remaining));
         lock (remaining) Assert.Equal(TimeSpan.FromMilliseconds(80), remaining[0]);
+    }
+
+    /// <summary>
+    /// Counts its runs; the first one throws.
+    /// </summary>
+    private class FailingOnceTask : TaskBase
+    {
+        public int Runs;
+        public FailingOnceTask() : base(5, true) { }
+        protected override void Run()
+        {
+            if (Interlocked.Increment(ref Runs) == 1) throw new InvalidOperationException("first run");
+        }
+    }
+
+    [Fact]
+    public void A_task_goes_on_after_a_failing_run_and_ends_when_disposed()
+    {
+        var task = new FailingOnceTask();
+        string logged = null;
+        task.LogException += (_, _, message) => logged = message;
+        task.Start();
+
+        Assert.True(Wait.Until(() => task.Runs >= 3));
+        Assert.Equal("Exception in FailingOnceTask first run", logged);
+        task.Dispose();
+        Assert.True(Wait.Until(() => task.Status == TaskStatus.RanToCompletion));
     }
 
     [Fact]
