@@ -144,7 +144,7 @@ internal static class VspeApi
     internal static extern bool vspe_activate(string key);
 
     [DllImport("VSPE_API.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
-    internal static extern string vspe_get_activation_error();
+    internal static extern IntPtr vspe_get_activation_error();
 
     [DllImport("VSPE_API.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
     internal static extern bool vspe_initialize();
@@ -165,7 +165,7 @@ internal static class VspeApi
     internal static extern void vspe_release();
 
     [DllImport("VSPE_API.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
-    internal static extern string vspe_getVersionInformation();
+    internal static extern IntPtr vspe_getVersionInformation();
     [DllImport("VSPE_API.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]
     internal static extern int vspe_getDevicesCount();
     [DllImport("VSPE_API.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi)]

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace VirtualSerialPortEmulator;
 
@@ -8,9 +9,12 @@ public class VspeApiWrapper : IDisposable
     {
         return VspeApi.vspe_activate(key);
     }
+    /// <summary>
+    /// The library keeps the text's buffer, so it is copied and not freed.
+    /// </summary>
     public string GetActivationError()
     {
-        return VspeApi.vspe_get_activation_error();
+        return Marshal.PtrToStringAnsi(VspeApi.vspe_get_activation_error());
     }
     public bool Initialize()
     {
@@ -34,7 +38,7 @@ public class VspeApiWrapper : IDisposable
     }
     public string GetVersionInformation()
     {
-        return VspeApi.vspe_getVersionInformation();
+        return Marshal.PtrToStringAnsi(VspeApi.vspe_getVersionInformation());
     }
     /// <summary>
     /// The count comes straight from the native call, and the returned bool never reports failure.

@@ -3,19 +3,10 @@
  * be had here. It exports the functions that VirtualSerialPortEmulator imports, with their
  * signatures, and does no emulation: the driver is never activated, so activation is refused
  * whatever the key, and everything that needs an activated driver fails.
- * Strings are returned from malloc, because the .NET marshaller frees them.
+ * Strings stay owned by the library, as the caller copies them and frees none.
  */
-#include <stdlib.h>
-#include <string.h>
 
 static int activated = 0;
-
-static char *copy(const char *text)
-{
-    char *result = malloc(strlen(text) + 1);
-    strcpy(result, text);
-    return result;
-}
 
 int vspe_activate(const char *key)
 {
@@ -23,9 +14,9 @@ int vspe_activate(const char *key)
     return activated;
 }
 
-char *vspe_get_activation_error(void)
+const char *vspe_get_activation_error(void)
 {
-    return copy("VSPE_API stand-in: activation refused, the driver is not activated");
+    return "VSPE_API stand-in: activation refused, the driver is not activated";
 }
 
 int vspe_initialize(void) { return activated; }
@@ -35,9 +26,9 @@ int vspe_startEmulation(void) { return activated; }
 int vspe_stopEmulation(void) { return activated; }
 void vspe_release(void) { }
 
-char *vspe_getVersionInformation(void)
+const char *vspe_getVersionInformation(void)
 {
-    return copy("VSPE_API stand-in 1.0");
+    return "VSPE_API stand-in 1.0";
 }
 
 int vspe_getDevicesCount(void) { return 0; }
