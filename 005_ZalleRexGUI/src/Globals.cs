@@ -42,6 +42,7 @@ namespace ZalleRex.GUI
             {
                 if (Equals(CurrentCultureInfo, value))
                     return;
+                Thread.CurrentThread.CurrentCulture = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(CurrentCultureInfo)));
             }
         }

@@ -13,8 +13,10 @@ namespace ZalleRex.GUI.Extensions
             lock (list)
             {
                 var result = list.FirstOrDefault(predicate);
-                var index = list.IndexOf(result);
-                if (index >= 0) list.RemoveAt(index);
+                // The index of the first match, so without a match nothing is removed, even where
+                // an element equals the default value.
+                var index = list.TakeWhile(item => !predicate(item)).Count();
+                if (index < list.Count) list.RemoveAt(index);
                 return result;
             }
         }

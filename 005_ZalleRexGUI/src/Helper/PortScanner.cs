@@ -79,10 +79,16 @@ namespace ZalleRex.GUI.Helper
         {
             CurrentLogger.Log(LogLevel.Info, "Check port: " + port);
             ConnectableModule module = new ConnectableModule(port);
+            // Listed as open before opening, so that a reply arriving while the port opens finds
+            // its module.
+            _openPorts.Add(module);
             bool isOpen = await IsPortOpen(module);
 
-            if (isOpen) _openPorts.Add(module);
-            else _closedPorts.Add(module);
+            if (!isOpen)
+            {
+                _openPorts.Remove(module);
+                _closedPorts.Add(module);
+            }
         }
 
         internal async Task<bool> IsPortOpen(ConnectableModule module)

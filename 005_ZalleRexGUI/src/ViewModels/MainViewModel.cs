@@ -197,6 +197,9 @@ namespace ZalleRex.GUI.ViewModels
                 OnPropertyChanged(nameof(IsConnected));
                 OnPropertyChanged(nameof(FirmwareVersion));
                 OnPropertyChanged(nameof(ConnectedModule));
+                // The connect command's CanExecute reads IsConnected, so it is asked again, on
+                // the UI thread that its button lives on.
+                Application.Current?.Dispatcher?.Invoke(() => (ConnectCommand as IRelayCommand)?.NotifyCanExecuteChanged());
             }
         }
 
@@ -442,7 +445,8 @@ namespace ZalleRex.GUI.ViewModels
 
                 // The status timer starts only after a real module is connected. It polls every
                 // UPDATE_INTERVAL (10000 ms, so every 10 s) on a thread-pool thread, not the UI
-                // thread.
+                // thread. The timer of an earlier connection is disposed, so only one polls.
+                AutoUpdateStatusTimer?.Dispose();
                 AutoUpdateStatusTimer = new Timer(UPDATE_INTERVAL);
                 AutoUpdateStatusTimer.Elapsed += AutoUpdateStatusTimer_Elapsed;
                 AutoUpdateStatusTimer.Start();
