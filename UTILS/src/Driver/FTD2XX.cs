@@ -6,7 +6,7 @@ namespace UTILS.Driver;
 /// The native DLL must be found at run time; a missing DLL throws DllNotFoundException on the first
 /// call.
 /// </summary>
-internal static class FTD2DXX
+internal static class FTD2XX
 {
     /// <summary>
     /// The version is written into the ref argument; the int return is the driver status code.

@@ -5,7 +5,7 @@ using UTILS.Data.FolderStructure;
 namespace UTILS.Data;
 
 /// <summary>
-/// /// class type which can write a json string to a file or read it in to a custom object
+/// class type which can write a json string to a file or read it in to a custom object
 /// </summary>
 public sealed class FileReadWrite : Loggable
 {
