@@ -5,7 +5,7 @@ namespace DorteNex.L2_Device.Communication;
 
 public class SlaveDevice : VialinkDeviceBase
 {
-    public SlaveDevice(string portName, Protocols protcol) : base(portName, protcol)
+    public SlaveDevice(string portName, Protocols protocol) : base(portName, protocol)
     {
     }
 

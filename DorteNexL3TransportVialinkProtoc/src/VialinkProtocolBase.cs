@@ -136,8 +136,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol
             byte received = data[2];
             data[2] = 0;
             expected = Checksum.OneByteBinaryCrc(data);
-            bool valid = expected == received;
-            return valid;
+            return expected == received;
         }
 
         protected bool CheckCrc(byte[] data)

@@ -39,7 +39,7 @@ namespace DorteNex.L2_Device.Communication
         /// or AnswerTimeoutMs passes. Example: with 1000 ms the loop runs about 50 times before
         /// giving up.
         /// </summary>
-        public void SupperviseTimeoutMethod(object? obj)
+        public void SuperviseTimeoutMethod(object? obj)
         {
             Stopwatch watch = Stopwatch.StartNew();
             if (obj is (AbstractCommand command, CancellationTokenSource cancellation))
@@ -74,7 +74,7 @@ namespace DorteNex.L2_Device.Communication
                 // The watcher is started before the bytes are written so a fast reply cannot
                 // arrive before its token exists.
                 CancellationToken = new CancellationTokenSource();
-                Task.Factory.StartNew(SupperviseTimeoutMethod, (command, CancellationToken), CancellationToken.Token);
+                Task.Factory.StartNew(SuperviseTimeoutMethod, (command, CancellationToken), CancellationToken.Token);
                 Driver.Write(serializedMessage);
                 NotifyLogInfo(this, ILoggable.Level.Debug, $"Send command {command.GetType().Name}");
                 return true;

@@ -31,7 +31,7 @@ internal class GetCycleCounterValueResponseBody : BinarySerializable
     public uint CounterOnOffButtonPresses { get; set; }
     public uint CounterPositionButtonPresses { get; set; }
     public uint CounterTemperatureButtonPresses { get; set; }
-    public uint CounterTotalonTime { get; set; }
+    public uint CounterTotalOnTime { get; set; }
     public uint Reserve1 { get; set; }
     public uint Reserve2 { get; set; }
     public uint Reserve3 { get; set; }
@@ -68,9 +68,7 @@ internal class GetCycleCounterValueResponse : BaseResponse
                 body.CounterOnOffButtonPresses = cmd.CounterOnOffButtonPresses;
                 body.CounterPositionButtonPresses = cmd.CounterPositionButtonPresses;
                 body.CounterTemperatureButtonPresses = cmd.CounterTemperatureButtonPresses;
-                // The body property is spelled CounterTotalonTime while the command's is
-                // CounterTotalOnTime; the two are paired here by hand.
-                body.CounterTotalonTime = cmd.CounterTotalOnTime;
+                body.CounterTotalOnTime = cmd.CounterTotalOnTime;
                 return true;
             }
         }
@@ -96,7 +94,7 @@ internal class GetCycleCounterValueResponse : BaseResponse
                 cmd.CounterOnOffButtonPresses = body.CounterOnOffButtonPresses;
                 cmd.CounterPositionButtonPresses = body.CounterPositionButtonPresses;
                 cmd.CounterTemperatureButtonPresses = body.CounterTemperatureButtonPresses;
-                cmd.CounterTotalOnTime = body.CounterTotalonTime;
+                cmd.CounterTotalOnTime = body.CounterTotalOnTime;
                 return true;
             }
         }

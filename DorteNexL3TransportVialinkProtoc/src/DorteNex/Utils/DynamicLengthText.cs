@@ -9,7 +9,7 @@ namespace DorteNex.Utils
         /// delimiter, or one at index 0, keeps the whole text. The value 0xffff means no delimiter,
         /// and the encoded byte length is used instead.
         /// </summary>
-        private void SetLengthOtTextToLastZeroEscape(string text)
+        private void SetLengthOfTextToLastZeroEscape(string text)
         {
             if (Delimiter < 0xffff)
             {
@@ -38,7 +38,7 @@ namespace DorteNex.Utils
 
         public DynamicLengthText(string text, char delimiter) : this(delimiter, text.Length)
         {
-            SetLengthOtTextToLastZeroEscape(text);
+            SetLengthOfTextToLastZeroEscape(text);
         }
 
         public override string Value
@@ -46,7 +46,7 @@ namespace DorteNex.Utils
             get { return base.Value; }
             set
             {
-                SetLengthOtTextToLastZeroEscape(value);
+                SetLengthOfTextToLastZeroEscape(value);
             }
         }
 
@@ -63,7 +63,7 @@ namespace DorteNex.Utils
         public override bool FromBytes(byte[] data, ref int currentIndex)
         {
             string s = new string(Encoding.Default.GetString(data).Skip(currentIndex).ToArray());
-            SetLengthOtTextToLastZeroEscape(s);
+            SetLengthOfTextToLastZeroEscape(s);
             currentIndex += s.Length;
             return true;
         }

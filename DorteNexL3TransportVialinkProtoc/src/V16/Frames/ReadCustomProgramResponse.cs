@@ -59,7 +59,7 @@ internal class Delay : BaseStep
 
 internal class Call : BaseStep
 {
-    public byte StringLenght { get; set; }
+    public byte StringLength { get; set; }
     public FixedText SubProgram { get; set; }
 }
 
@@ -74,7 +74,7 @@ internal class TipAlign : BaseStep
     public byte PositionA { get; set; }
     public byte PositionB { get; set; }
     public byte ColumnDetents { get; set; }
-    public byte Strenght { get; set; }
+    public byte Strength { get; set; }
 }
 
 internal class Loop : BaseStep

@@ -34,7 +34,7 @@ internal class SetTimeDateRequest : BaseRequest
         var body = Body as SetTimeDateBody;
         // The year byte counts from 2000, so 24 means 2024; out-of-range fields throw
         // ArgumentOutOfRangeException.
-        c.TimDate = new DateTime(body.Year + 2000, body.Month, body.Day, body.Hours, body.Minutes, body.Seconds);
+        c.TimeDate = new DateTime(body.Year + 2000, body.Month, body.Day, body.Hours, body.Minutes, body.Seconds);
         return true;
     }
 }

@@ -7,6 +7,6 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
         /// <summary>
         /// Single date and time value for the device.
         /// </summary>
-        public DateTime TimDate { get; set; }
+        public DateTime TimeDate { get; set; }
     }
 }

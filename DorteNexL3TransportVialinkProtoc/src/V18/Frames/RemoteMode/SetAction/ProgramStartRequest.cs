@@ -29,7 +29,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetAction
                     ActionType = ActionType.StartProgram,
                     Name = requestBody.ProgramName.Value.Replace("\0", string.Empty).Trim(),
                     Type = requestBody.ProgramType,
-                    StepToStart = requestBody.StarFromStep
+                    StepToStart = requestBody.StartFromStep
                 };
 
                 return true;

@@ -21,7 +21,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V18.Frames.RemoteMode.SetAction
         /// start.
         /// </summary>
         public ProgramType ProgramType { get; set; }
-        public ushort StarFromStep { get; set; }
+        public ushort StartFromStep { get; set; }
         #endregion
 
         #region [Constructors]

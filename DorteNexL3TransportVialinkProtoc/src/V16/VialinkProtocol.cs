@@ -120,16 +120,16 @@ internal class VialinkProtocol : AbstractProtocol<byte[], AbstractCommand>
 
         data = response?.ToBytes();
 
-        var phandled = data != null;
+        var handled = data != null;
 
-        if (phandled)
+        if (handled)
         {
             this.UpdateLengthAndCrc(ref data);
             data = AddEscapeSequences(data);
             data = AddEnvelope(data);
         }
 
-        return phandled;
+        return handled;
     }
 
     /// <summary>
