@@ -136,7 +136,7 @@ namespace ZalleRex.L2_Device
 		/// are initialized.
 		/// </summary>
 		public abstract void SetActionInitialize(bool initializeMagnets, bool initializeTempControl);
-		public abstract void SetActionMove(ushort absolutePosiiton);
+		public abstract void SetActionMove(ushort absolutePosition);
 		/// <summary>
 		/// Sets the heating target together with the fan ceiling, so both travel in a single
 		/// command.

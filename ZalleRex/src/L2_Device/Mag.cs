@@ -252,7 +252,7 @@ public class Mag : AbstractMag
                     case GetCalibrationParameterCommand getCalibrationParameterCommand:
                         CalibrationParameterMagneticPosition = getCalibrationParameterCommand.CalibrationParameterMagneticPosition;
                         break;
-                };
+                }
                 break;
         }
     }
@@ -459,8 +459,8 @@ public class Mag : AbstractMag
     /// <summary>
     /// Starts movement
     /// </summary>
-    /// <param name="absolutePosiiton">the target position of the motor</param>
-    public override void SetActionMove(ushort absolutePosiiton)
+    /// <param name="absolutePosition">the target position of the motor</param>
+    public override void SetActionMove(ushort absolutePosition)
     {
         var abstractCommand = CommandFactory.CreateCommand(Command.SetActionMove);
         var command = abstractCommand as SetActionMoveCommand;
@@ -468,7 +468,7 @@ public class Mag : AbstractMag
         {
             // The position is absolute, in the same units as the low and high magnetic positions
             // of the HMI defaults.
-            command.AbsolutePosition = absolutePosiiton;
+            command.AbsolutePosition = absolutePosition;
         }
 
         ComDevice?.Send(abstractCommand);

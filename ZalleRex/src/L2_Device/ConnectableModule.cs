@@ -23,7 +23,7 @@ namespace ZalleRex.L2_Device
 
 		public void OpenConnection()
 		{
-			((VialinkDeviceBase)ComDevice)?.Open();
+			ComDevice?.Open();
 			ComDevice?.Send(CommandFactory.CreateCommand(Command.GetInfo));
 		}
 

@@ -133,7 +133,7 @@ namespace ZalleRex.L2_Device
         /// No position or state changes, so ActualMagneticPosition never moves toward the requested
         /// value.
         /// </summary>
-        public override void SetActionMove(ushort absolutePosiiton)
+        public override void SetActionMove(ushort absolutePosition)
         {
         }
 

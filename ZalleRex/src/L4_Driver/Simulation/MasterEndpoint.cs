@@ -36,7 +36,7 @@ namespace ZalleRex.L4_Driver.Simulation
         public void OnDataReceivedEvent(byte[] data) => DataReceivedEvent?.Invoke(data);
 
         /// <summary>
-        /// Write passes the same array to SlaveDataReceivedEvent handlers, not DataReceivedEvent,
+        /// Write passes the same array to MasterDataReceivedEvent handlers, not DataReceivedEvent,
         /// synchronously on the caller's thread. It always returns true, even with no subscribers.
         /// </summary>
         public bool Write(byte[] data)
