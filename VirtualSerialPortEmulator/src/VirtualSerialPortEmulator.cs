@@ -42,7 +42,7 @@ public class VirtualSerialPortEmulator
     {
         // Keeps only the first failure message: once error holds anything other than "success",
         // later messages are dropped.
-        var concatErrors = (string errorMsg, string msg) =>
+        var keepFirstError = (string errorMsg, string msg) =>
         {
             if (errorMsg == "success")
             {
@@ -78,7 +78,7 @@ public class VirtualSerialPortEmulator
             ok = ok && this.Emulator.Initialize();
             if (!ok)
             {
-                error = concatErrors(error, "unexpected error. Dispose all devices");
+                error = keepFirstError(error, "unexpected error. Dispose all devices");
                 this.Emulator.DestroyAllDevices();
                 ok = this.Emulator.Initialize();
             }
@@ -88,7 +88,7 @@ public class VirtualSerialPortEmulator
             ok = ok && File.Exists(Path.Combine(this.StartupDirectory, "PortConfig.vspe"));
             if (!ok)
             {
-                error = concatErrors(error, "Configurationfile PortConfig.vspe does not exist in " + this.StartupDirectory);
+                error = keepFirstError(error, "Configurationfile PortConfig.vspe does not exist in " + this.StartupDirectory);
             }
 
             // The config path is built from the startup directory because the current directory
@@ -96,13 +96,13 @@ public class VirtualSerialPortEmulator
             ok = ok && this.Emulator.LoadConfiguration(Path.Combine(this.StartupDirectory, "PortConfig.vspe"));
             if (!ok)
             {
-                error = concatErrors(error, "could not load PortConfig.vspe");
+                error = keepFirstError(error, "could not load PortConfig.vspe");
             }
 
             ok = ok && this.Emulator.StartEmulation();
             if (!ok)
             {
-                error = concatErrors(error, "could not start Emulator");
+                error = keepFirstError(error, "could not start Emulator");
             }
 
             return ok;
