@@ -140,30 +140,4 @@ namespace Telerik.Windows.Controls
             return null;
         }
     }
-
-    public static class ChildrenOfTypeExtensions
-    {
-        /// <summary>
-        /// The visual descendants of type T, nearest first.
-        /// </summary>
-        public static IEnumerable<T> ChildrenOfType<T>(this DependencyObject element) where T : DependencyObject
-        {
-            var queue = new Queue<DependencyObject>();
-            queue.Enqueue(element);
-            while (queue.Count > 0)
-            {
-                var current = queue.Dequeue();
-                if (current is not Visual) continue;
-                for (int i = 0; i < VisualTreeHelper.GetChildrenCount(current); i++)
-                {
-                    var child = VisualTreeHelper.GetChild(current, i);
-                    if (child is T found) yield return found;
-                    queue.Enqueue(child);
-                }
-            }
-        }
-
-        public static T FindChildByType<T>(this DependencyObject element) where T : DependencyObject
-            => element.ChildrenOfType<T>().FirstOrDefault();
-    }
 }

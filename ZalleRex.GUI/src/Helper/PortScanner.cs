@@ -115,12 +115,12 @@ namespace ZalleRex.GUI.Helper
             {
                 // Only the first matching reply is used. After it, _isConnected turns every later
                 // reply into a disconnect.
-                if (command is GetInfoCommand { State: AbstractCommand.CommandState.Responsed } getinfo)
+                if (command is GetInfoCommand { State: AbstractCommand.CommandState.Responsed } getInfoCommand)
                 {
                     // Replies from ports that are no longer in _openPorts are ignored.
                     ConnectableModule module = _openPorts.FirstOrDefault(m => m.ComDevice == sender);
                     if (module == null) return;
-                    AbstractMag abstractMag = ConnectableModule.GetConnectedModule(getinfo.ModuleType, module);
+                    AbstractMag abstractMag = ConnectableModule.GetConnectedModule(getInfoCommand.ModuleType, module);
                     abstractMag.InitializeInfoCommandData(command);
 
                     EventModuleFound?.Invoke(this, new PortScannerEventArgs(abstractMag));

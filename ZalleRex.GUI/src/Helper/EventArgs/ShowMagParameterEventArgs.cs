@@ -20,13 +20,13 @@ namespace ZalleRex.GUI.Helper.EventArgs
 
 
         /// <summary>
-        /// The moduleType flag is stored as IsHeatMag. Any of the three view models may be null.
+        /// Any of the three view models may be null.
         /// </summary>
-        public ShowMagParameterEventArgs(bool isConnected, bool moduleType, MagnetViewModel? magnetViewModel,
+        public ShowMagParameterEventArgs(bool isConnected, bool isHeatMag, MagnetViewModel? magnetViewModel,
             TemperatureViewModel? temperatureViewModel, FanViewModel? fanViewModel)
         {
             IsConnected = isConnected;
-            IsHeatMag = moduleType;
+            IsHeatMag = isHeatMag;
             MagnetViewModel = magnetViewModel;
             TemperatureViewModel = temperatureViewModel;
             FanViewModel = fanViewModel;

@@ -25,11 +25,11 @@ namespace ZalleRex.GUI.Converters
 
             if (strValue != null)
             {
-                string deciamlSeperator = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                string decimalSeparator = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 // Either separator typed by the user becomes the current culture's one, so "1.5"
                 // becomes "1,5" under a comma culture. Text holding both marks, such as "1,000.5",
                 // ends up with two separators and does not parse.
-                switch (deciamlSeperator)
+                switch (decimalSeparator)
                 {
                     case (","):
                         {

@@ -47,9 +47,9 @@ namespace ZalleRex.GUI
 
             LocalizeDictionary.Instance.Culture = Globals.Instance.CurrentCultureInfo;
 
-            MainWindowView mainWindowViewview = new MainWindowView();
-            MainWindow = mainWindowViewview.FindParent<Window>();
-            mainWindowViewview.Show();
+            MainWindowView mainWindowView = new MainWindowView();
+            MainWindow = mainWindowView.FindParent<Window>();
+            mainWindowView.Show();
 
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             AppDomain.CurrentDomain.FirstChanceException += CurrentDomain_FirstChanceException;

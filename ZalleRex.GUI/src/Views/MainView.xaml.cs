@@ -29,7 +29,7 @@ namespace ZalleRex.GUI.Views
             // The view creates and owns its view model, so the handlers below live as long as this
             // view.
             MainViewModel = new MainViewModel();
-            MainViewModel.EventNoModuleFound += OnEventNoDeviceFound;
+            MainViewModel.EventNoModuleFound += OnEventNoModuleFound;
             MainViewModel.EventShowMagParameter += OnEventShowMagParameter;
             MainViewModel.EventDataSentToModule += OnEventDataSentToModule;
             MainViewModel.EventModuleDataReceived += OnEventModuleDataReceived;
@@ -60,10 +60,8 @@ namespace ZalleRex.GUI.Views
                     };
                     // Visibility and close changes are reported to the view model so it knows
                     // whether a dialog is on screen.
-                    MainDialog.IsVisibleChanged += DialogVisiblityChanged;
+                    MainDialog.IsVisibleChanged += DialogVisibilityChanged;
                     MainDialog.Closed += DialogClosed;
-                    var dispatcher = Application.Current.Windows.OfType<Window>()
-                        .FirstOrDefault(w => w.FindChildByType<MainDialog>() is not null);
                     // The window state is set after the show call, so the dialog is restored to
                     // normal size when it returns or appears.
                     MainDialog.ShowDialogExtended();
@@ -76,12 +74,12 @@ namespace ZalleRex.GUI.Views
             MainViewModel.DialogVisibilityChanged(false);
         }
 
-        private void DialogVisiblityChanged(object sender, System.Windows.DependencyPropertyChangedEventArgs e)
+        private void DialogVisibilityChanged(object sender, System.Windows.DependencyPropertyChangedEventArgs e)
         {
             MainViewModel.DialogVisibilityChanged((bool)e.NewValue);
         }
 
-        private void OnEventNoDeviceFound(object sender, System.EventArgs e)
+        private void OnEventNoModuleFound(object sender, System.EventArgs e)
         {
             ShowMainDialog(DialogType.NoDevices);
         }
@@ -147,8 +145,6 @@ namespace ZalleRex.GUI.Views
             // A new transfer dialog is created for every send, and the received-data handler
             // closes it before the result dialog is shown.
             TransferDialog = new TransferDialog();
-            var dispatcher = Application.Current.Windows.OfType<Window>()
-                .FirstOrDefault(w => w.FindChildByType<TransferDialog>() is not null);
             // Shown once the sends are on their way: the modal dialog would otherwise hold them
             // back until it is closed.
             Application.Current.Dispatcher.BeginInvoke(() => TransferDialog.ShowDialogExtended());

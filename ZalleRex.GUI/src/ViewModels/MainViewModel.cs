@@ -620,7 +620,7 @@ namespace ZalleRex.GUI.ViewModels
                 ConnectedModule.LowMagneticPosition,
                 ConnectedModule.HighMagneticPosition);
 
-            if (ConnectedModule is HeatMag heatMag)
+            if (ConnectedModule is HeatMag)
             {
                 _temperatureViewModel = new TemperatureViewModel(this,
                     ConnectedModule.TemperatureThreshold1,
@@ -750,7 +750,6 @@ namespace ZalleRex.GUI.ViewModels
             ConnectCommand = null;
             TransferToDeviceCommand = null;
             _portScanner = null;
-            AutoUpdateStatusTimer = null;
         }
 
         #endregion

@@ -142,7 +142,7 @@ namespace ZalleRex.GUI.ViewModels
             // Shows the wait cursor while the manual is located and the version file is
             // downloaded.
             Cursor = System.Windows.Input.Cursors.Wait;
-            string os = "Manual-Version.json";
+            string versionFileName = "Manual-Version.json";
             string remotePath = Globals.Instance.SystemConfig.DocLocation;
 
 
@@ -162,7 +162,7 @@ namespace ZalleRex.GUI.ViewModels
                 }
             }
 
-            string address = string.Format("{0}/{1}", remotePath.TrimEnd('/'), os.TrimStart('/'));
+            string address = string.Format("{0}/{1}", remotePath.TrimEnd('/'), versionFileName.TrimStart('/'));
            
             _currentDownload = new DownloadService();
             // OpenDefaultManualFile runs when the download completes. The stream returned below is

@@ -146,7 +146,7 @@ public abstract class ViewModelBase : INotifyPropertyChanged
     /// </summary>
     protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
     {
-        this.PropertyChanged?.Invoke((object) this, new PropertyChangedEventArgs(propertyName));
+        this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
     /// <summary>

@@ -64,8 +64,6 @@ namespace ZalleRex.GUI.Views
                     {
                         DataContext = dialogVM
                     };
-                    var dispatcher = Application.Current.Windows.OfType<Window>()
-                        .FirstOrDefault(w => w.FindChildByType<MainDialog>() is not null);
                     MainDialog.ShowDialogExtended();
                     MainDialog.WindowState = WindowState.Normal;
                 });
