@@ -141,7 +141,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol
 
         protected bool CheckCrc(byte[] data)
         {
-            return CheckCrc(data, out var expected);
+            return CheckCrc(data, out _);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
         /// </summary>
         public static L3_Transport.Command.AbstractCommand? CreateCommand(Command type, BaseResponse response)
         {
-            var command = CreateCommand(type, (int)response.Header.SequenceNumber);
+            var command = CreateCommand(type, response.Header.SequenceNumber);
             if (command != null)
             {
                 command.RawCommand = response;
@@ -31,7 +31,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
         /// </summary>
         public static L3_Transport.Command.AbstractCommand? CreateCommand(Command type, BaseRequest request)
         {
-            L3_Transport.Command.AbstractCommand? command = null;
+            L3_Transport.Command.AbstractCommand? command;
 
             switch (type)
             {
@@ -63,14 +63,14 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
                                 {
                                     // Unlisted action types stay a plain SetActionCommand, so
                                     // callers can still read ActionType.
-                                    command = CreateCommand(type, (int)request.Header.SequenceNumber);
+                                    command = CreateCommand(type, request.Header.SequenceNumber);
                                     break;
                                 }
                             }
                         }
                         else
                         {
-                            command = CreateCommand(type, (int)request.Header.SequenceNumber);
+                            command = CreateCommand(type, request.Header.SequenceNumber);
                         }
                         break;
                     }
@@ -99,20 +99,20 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
                                 }
                                 default:
                                 {
-                                    command = CreateCommand(type, (int)request.Header.SequenceNumber);
+                                    command = CreateCommand(type, request.Header.SequenceNumber);
                                     break;
                                 }
                             }
                         }
                         else
                         {
-                            command = CreateCommand(type, (int)request.Header.SequenceNumber);
+                            command = CreateCommand(type, request.Header.SequenceNumber);
                         }
                         break;
                     }
                 default:
                 {
-                    command = CreateCommand(type, (int)request.Header.SequenceNumber);
+                    command = CreateCommand(type, request.Header.SequenceNumber);
                     break;
                 }
             }

@@ -60,10 +60,10 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16.Frames
             {
                 GetInfoAssistBody? body = this.Body as GetInfoAssistBody;
                 body!.SerialNumber.Value = getInfoAssist.Serial;
-                // Version parts and the error number are truncated to one byte each.
+                // Version parts are truncated to one byte each.
                 body!.FirmwareVersionMajor = (byte)getInfoAssist.FirmwareVersion.Major;
                 body!.FirmwareVersionMinor = (byte)getInfoAssist.FirmwareVersion.Minor;
-                body!.ErrorNr = (byte)getInfoAssist.ErrorNumber;
+                body!.ErrorNr = getInfoAssist.ErrorNumber;
                
                 return true;
             }

@@ -61,12 +61,12 @@ namespace DorteNex.L3_Transport.VialinkProtocol.V16.Frames
             {
                 GetInfoPipetteBody? body = this.Body as GetInfoPipetteBody;
                 body!.SerialNumber.Value = getInfoPipette.Serial;
-                // Version parts, model and error number are each cast to one byte. Values above
+                // Version parts and model are each cast to one byte. Values above
                 // 255 wrap.
                 body!.FirmwareVersionMajor = (byte)getInfoPipette.FirmwareVersion.Major;
                 body!.FirmwareVersionMinor = (byte)getInfoPipette.FirmwareVersion.Minor;
                 body!.ModelNumber = (byte)getInfoPipette.PipetteModel;
-                body!.ErrorNr = (byte)getInfoPipette.ErrorNumber;
+                body!.ErrorNr = getInfoPipette.ErrorNumber;
                
                 return true;
             }

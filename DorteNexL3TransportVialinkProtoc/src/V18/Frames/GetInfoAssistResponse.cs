@@ -51,8 +51,7 @@ internal class GetInfoAssistResponse: DorteNex.L3_Transport.VialinkProtocol.V16.
                 body.FirmwareVersionMajor = (byte) commandSpecific.FirmwareVersion.Major;
                 body.FirmwareVersionMinor = (byte) commandSpecific.FirmwareVersion.Minor;
                 body.FirmwareVersionPatch = (byte) commandSpecific.FirmwareVersion.Build;
-                // The error number is cast to a byte, so only its low 8 bits are kept.
-                body.ErrorNr = (byte) commandSpecific.ErrorNumber;
+                body.ErrorNr = commandSpecific.ErrorNumber;
                 body.ConnectedExternalModule = commandSpecific.ConnectedExternalModule;
                 return true;
             }

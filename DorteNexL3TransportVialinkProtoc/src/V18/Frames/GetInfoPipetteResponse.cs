@@ -49,9 +49,9 @@ internal class GetInfoPipetteResponse: DorteNex.L3_Transport.VialinkProtocol.V16
                 body.FirmwareVersionMajor = (byte) commandSpecific.FirmwareVersion.Major;
                 body.FirmwareVersionMinor = (byte) commandSpecific.FirmwareVersion.Minor;
                 body.FirmwareVersionPatch = (byte) commandSpecific.FirmwareVersion.Build;
-                // The pipette model and the error number are each cast to one byte.
+                // The pipette model is cast to one byte.
                 body.ModelNumber = (byte) commandSpecific.PipetteModel;
-                body.ErrorNr = (byte) commandSpecific.ErrorNumber;
+                body.ErrorNr = commandSpecific.ErrorNumber;
                 return true;
 
             }

@@ -27,7 +27,7 @@ internal class FileAccessCloseResponse : BaseResponse
 
     public override bool FromCommand(AbstractCommand command)
     {
-        if (command is FileSystemAccessCommand fCommand)
+        if (command is FileSystemAccessCommand)
         {
             (Body as FileAccessCloseResponseBody).Data.Value = "SC1250_02.01.p_app" + (char)0 + "1280" + (char)0;
             return true;
