@@ -7,9 +7,9 @@ namespace ZalleRex.GUI.Helper.EventArgs
     /// </summary>
     public class ModuleDataReceivedEventArgs : System.EventArgs
     {
-        public ModuleDataReceivedEventArgs(bool isTransferSuccessfull)
+        public ModuleDataReceivedEventArgs(bool isTransferSuccessful)
         {
-            IsTransferSuccessful = isTransferSuccessfull;
+            IsTransferSuccessful = isTransferSuccessful;
         }
 
         public bool IsTransferSuccessful { get; set; }
