@@ -300,8 +300,6 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands.ExtentionMethods
                 // LAST get Zallerex.
                 if (uniqueType < ModuleType.ZALLEREX_MAG) { }
                 else
-                if (uniqueType < ModuleType.ZALLEREX_MAG) { }
-                else
                 if (uniqueType < ModuleType.LAST)
                 {
                     source.Firmware = FirmwareType.Zallerex;
