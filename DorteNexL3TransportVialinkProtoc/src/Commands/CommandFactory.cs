@@ -190,7 +190,7 @@ namespace DorteNex.L3_Transport.VialinkProtocol.Commands
 
         /// <summary>
         /// The sequence number is stored as an int, even though frame headers hold it in their own
-        /// type and the callers cast it.
+        /// type.
         /// </summary>
         public static L3_Transport.Command.AbstractCommand? CreateCommand(Command type, int sequenceNr)
         {
