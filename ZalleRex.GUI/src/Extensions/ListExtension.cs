@@ -12,11 +12,12 @@ namespace ZalleRex.GUI.Extensions
             // no change between the two steps.
             lock (list)
             {
-                var result = list.FirstOrDefault(predicate);
                 // The index of the first match, so without a match nothing is removed, even where
                 // an element equals the default value.
                 var index = list.TakeWhile(item => !predicate(item)).Count();
-                if (index < list.Count) list.RemoveAt(index);
+                if (index == list.Count) return default;
+                var result = list[index];
+                list.RemoveAt(index);
                 return result;
             }
         }
